@@ -7,13 +7,10 @@ namespace belmedex {
 	using System.Drawing.Drawing2D;
 	using System.Drawing.Imaging;
 	using System.Text;
-	using SysFrame;
-	using EXIFextractor;
 	using System.Xml;
 	using System.Data;
 	using System.Data.SqlClient;
 	using System.Web;
-	using EvlalinGraphicLibrary;
 
 	public partial class MainForm : System.Windows.Forms.Form 
 	{
@@ -207,40 +204,6 @@ namespace belmedex {
 			public double value;
 			public String name;
 		};
-
-		#region делегаты обновления элементов интерфейса
-		/// <summary>
-		/// Signatures for passing UI updates from worker threads to the form's thread through
-		/// Invoke, since controls may only be changed on the thread that created them.
-		/// </summary>
-		private delegate void	SetUlToolStripStatusLabelImageDelegate(ToolStripStatusLabel ul, Image img);
-	 
-	
-		private delegate void	SetUlToolStripStatusLabelWithBarDelegate(ToolStripStatusLabelWithBar ul, string Text, int currentValue, int maxValue);
-		private delegate void	SetUlSSDelegate(StatusStrip ss);
-
-		private delegate void	SetUlToolStripStatusLabelDelegate(ToolStripStatusLabel ul, string Text);
-		private delegate void	SetUlToolStripStatusLabelDelegate2(ToolStripStatusLabel ul, string Text);
-		private delegate void	SetUlFormDelegate(Form ul, string Text);
-
-		private delegate void	SetUlLabelDelegate(Label ul, string Text);
-		
-		private delegate void	SetUlLabelWithBarDelegate(LabelWithBar ul, string Text, int currentValue, int maxValue);
-		private delegate void	SetUlRichTextBoxDelegate(RichTextBox ul, string Text);
-		private delegate void	SetUlFormWindowDelegate(Form ul, string Text);
-		
-		
-		
-		private delegate void	SetToolStripEnableDelegate(ToolStripButton toolstr, bool en);
-
-		
-		private delegate void	SetUlPictureBoxDelegate(PictureBox ul, Image Text);
-
-		#endregion ////////////////////////////////////////
-
-
-
-
 
 		#region --- Структура: Параметр обновления ---
 		/// <summary>

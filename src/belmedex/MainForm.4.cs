@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using ImageProcessing;
 #endregion
 
 namespace belmedex
@@ -438,27 +437,6 @@ namespace belmedex
 
         #endregion
 
-        #region Constructor
-
-        public MainForm()
-        {
-            InitializeComponent();
-            ShutterSpeedStrings = new ArrayList();
-
-            // Tab-separated labels; ShutterSpeedStrings keeps the split order, so a position in
-            // the list maps to one label. Some labels repeat, so a label does not identify a
-            // single position.
-            string SSStr = "High-8000	High-5807	High-4000	High-2595	High-2000	High-1633	High-1000	High-800	High-640	High-500	High-400	High-320	High-250	High-200	High-160	High-125	High-100	High-80	High-60	High-50	High-40	High-30	High-25	High-20	High-15	High-13	High-10	High-8	High-6	High-5	High-4	High-3	High-2.5	High-2	High-1.6	High-1.3	High-1	Normal-0.8	0.8-1s	0.6-2.1s	0.5-3.3s	0.4-5.2s	0.3-6.9s	0.3-8.0s	0.3-9.9s	0.2-0.8s	0.2-10.8s	0.2-13.2s	0.2-15.5s	0.2-19.6s	0.2-25s	0.1-11.8s	0.1-12.5s	0.1-15.2s	0.1-17.9s	0.1-22.7s	0.1-30s	0.1-35.4s	0.06-25.5s	0.06-29s	0.06-30s	0.06-40s	0.06-60s	0.06-71s	0.05-30s	0.04-30s	0.04-30s	0.04-30s	0.04-60s	0.04-80s	0.03-30s	0.02-20s	0.02-30s	0.02-30s	0.02-40s";
-            // An empty field between two tabs would become an empty entry, so the string must keep
-            // exactly one tab between labels.
-            string[] SSArray = SSStr.Split(new char[] { '\t' });
-
-            foreach (string SS in SSArray)
-                ShutterSpeedStrings.Add(SS);
-        }
-
-        #endregion
-
         #region DLL FUNCTIONS
 
         [DllImport("CxImageFrame.dll", CharSet = CharSet.Auto)]
@@ -492,6 +470,9 @@ namespace belmedex
 
         [DllImport("CxImageFrame.dll", CharSet = CharSet.Auto)]
         public static extern int GetRegistrationCode();
+
+        [DllImport("CxImageFrame.dll")]
+        public static extern int regprogforgiveawayoftheday();
 
         /// <summary>
         /// The functions below return native HBITMAP handles. Whoever receives one owns it and must

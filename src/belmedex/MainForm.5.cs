@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
@@ -685,6 +686,42 @@ namespace belmedex
 			if (flag == 1 && iSelectedImage != 0 && numberOfSelectedImage >= 0)
 			{
 				source.GetArrayOfGoodImages(OutputImages[numberOfSelectedImage].X, OutputImages[numberOfSelectedImage].Y, OutputImages[numberOfSelectedImage].type, cellImages_2x3, cellImages_3x2, progressBar1);
+				panel3_googImages.Refresh();
+			}
+		}
+
+		private void toolStripMenuItem6_Click(object sender, EventArgs e)
+		{
+			SetExcludedOfSelectedImage(1);
+		}
+
+		private void toolStripMenuItem7_Click(object sender, EventArgs e)
+		{
+			SetExcludedOfSelectedImage(0);
+		}
+
+		/// <summary>
+		/// Sets Excluded of the selected tile's picture in the database, and rejected on every tile
+		/// and cell image that shows that picture.
+		/// </summary>
+		private void SetExcludedOfSelectedImage(int value)
+		{
+			if (flag == 1 && iSelectedImage != 0 && numberOfSelectedImage >= 0)
+			{
+				string md5 = OutputImages[numberOfSelectedImage].pikofoutputimage.MD5;
+				dm_local.UpdateCARCISetExcludedCellImages(md5, value);
+				foreach (ArrayList cellImages in new ArrayList[] { cellImages_2x3, cellImages_3x2 })
+				{
+					foreach (CellImage ci in cellImages)
+					{
+						if (ci.MD5 == md5) ci.rejected = value;
+					}
+				}
+				for (int i = 0; i < source.numberOfImages; i++)
+				{
+					if (OutputImages[i].pikofoutputimage.MD5 == md5) OutputImages[i].pikofoutputimage.rejected = value;
+				}
+				panel1_main.Refresh();
 				panel3_googImages.Refresh();
 			}
 		}

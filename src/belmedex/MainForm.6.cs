@@ -8,7 +8,6 @@ using System.Resources;
 using System.Threading;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
-using ColorSlider;
 
 
 namespace belmedex
@@ -324,6 +323,7 @@ namespace belmedex
                      // MathMultiPhoto runs before GetRGBraznost and CreateArrayOfOutputImages, so
                      // those two work on the cell split made for this build.
                      source.MathMultiPhoto(cellImages_2x3, cellImages_3x2, progressBar1);
+                     source.GetFullMiddleColorForRGBCorrection();
                      source.GetRGBraznost();
 
 
@@ -1038,6 +1038,62 @@ namespace belmedex
                     break;
             }
             ChackTabPages();
+        }
+
+        /// <summary>
+        /// Enables each page's NEXT only when its step is done: the master picture (page 1), at
+        /// least max150 selected photos (page 2), a created mosaic (pages 3 and 4). While a mosaic
+        /// is created or saved, no page button is enabled.
+        /// </summary>
+        public void ChackPrevNext()
+        {
+            bool busy = booltartCreationOfMosaicFactoryRunning || boolStartSavingOfMosaicFactoryRunning;
+            foreach (Button b in new Button[] { button13, button14, button15, button16, button17, button18, button19, button20, button21 })
+            {
+                string tag = Convert.ToString(b.Tag);
+                bool done = true;
+                if (tag == "NEXT1") done = is1MasterImageLoaded;
+                else if (tag == "NEXT2") done = is2IsBaseMoreThen150Photos;
+                else if (tag == "NEXT3" || tag == "NEXT4") done = is3MosaicCreated;
+                b.Enabled = done && !busy;
+            }
+        }
+
+        /// <summary>
+        /// Puts pages 1 to intSelectedTabPage back into tabControl1, in order, and selects
+        /// intSelectedTabPage.
+        /// </summary>
+        public void ChackTabPages()
+        {
+            TabPage[] pages = { tabPage1, tabPage2, tabPage3, tabPage4, tabPage5 };
+            for (int i = 0; i < intSelectedTabPage; i++)
+            {
+                if (!tabControl1.TabPages.Contains(pages[i]))
+                {
+                    tabControl1.TabPages.Insert(i, pages[i]);
+                }
+            }
+            tabControl1.SelectedTab = pages[intSelectedTabPage - 1];
+        }
+
+        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        {
+            bool_ShowPreviewThumbnail = checkBox1.Checked;
+        }
+
+        private void checkBox8_CheckedChanged(object sender, EventArgs e)
+        {
+            boolincludeRejectedImages = checkBox8.Checked;
+        }
+
+        private void Purchase_Click(object sender, EventArgs e)
+        {
+            Purchase();
+        }
+
+        private void menuItemExit_Click(object sender, EventArgs e)
+        {
+            Close();
         }
 
         private void tableLayoutPanel9_Paint(object sender, PaintEventArgs e)

@@ -6,7 +6,6 @@ using Microsoft.Win32;
 using System.Net.Mail;
 using System.Net.Sockets;
 using System.Web;
-using system.tumbler;
 using classa;
 using System.IO.Compression;
 using belmedex;
@@ -44,7 +43,40 @@ namespace belmedex
 
 		EXPORT = 99,
 
+		INTERAKTIVE_EDITING
 	};
+
+	public enum ENUM_ORIENTATION
+	{
+		none,
+		Horizontal,
+		Vertical
+	}
+
+	public enum DbQueryResult
+	{
+		OK,
+		ALRADYPRESENT
+	}
+
+	/// <summary>
+	/// The values are those of OutputImage.type.
+	/// </summary>
+	public enum PikaImageTypes
+	{
+		Portrait = 2,
+		Album = 3
+	}
+
+	public enum ZoomMethods
+	{
+		BestSlow
+	}
+
+	public enum ENUM_CXIMAGE_FORMATS
+	{
+		CXIMAGE_FORMAT_UNKNOWN
+	}
 	
 	
 	/// <summary>
@@ -101,7 +133,8 @@ namespace belmedex
 		ZOOM_MODES_FIT,   //сколько влезет - фотография виднач полностью
 		ZOOM_MODES_FILL, //чтобы заполнена была вся предоставленная т
 		ZOOM_MODES_AS_IS, //1:1 по соотношению между пикселами экрана и точками исходной фотографии
-		ZOOM_MODES_CUSTOM	//сами задают размер
+		ZOOM_MODES_CUSTOM,	//сами задают размер
+		ZOOM_TO_CURRENT
 	};
 
 	public enum ENUM_TYPE_OF_SELECTION_OF_LastEditedImage

@@ -12,8 +12,6 @@ using System.Runtime.InteropServices;
 using System.Data;
 using System.Linq;
 using Microsoft.Win32;
-using ColorSlider;
-using EXIFextractor;
 
 
 namespace belmedex
@@ -1030,7 +1028,10 @@ public void SavePik(Image img, string strMD5, string postfix)
     // The file is written under a "_temp" name and then moved, so the final name only ever appears
     // for a complete file. Any failure is swallowed, and callers find out only by checking whether
     // the file exists and how long it is.
-    bmpSource6.Save(path+"_temp", imgNfo, parms);
+    using (FileStream fs = File.Create(path+"_temp"))
+    {
+      bmpSource6.Save(fs, imgNfo, parms);
+    }
     File.Move(path+"_temp", path);
   }
   catch{}

@@ -346,7 +346,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             // Maps 0..100 percent to 0..255. Example: 50 gives 127, 100 gives 255.
             int intValdevice = (int)(2.55f * intPercentIntensivity);
 
-			TransparentFilterFactory_last2 tt=new TransparentFilterFactory_last2();
+			TransparentFilterFactory_last tt=new TransparentFilterFactory_last();
 			tt.int_TransparentLevel=intValdevice;
 			Graphics grmerge=Graphics.FromImage( bmp1);
 			grmerge.DrawImage(tt.CreateImageAfterTransparentFilter1(mbmp4),0,0,mbmp4.Width,mbmp4.Height);

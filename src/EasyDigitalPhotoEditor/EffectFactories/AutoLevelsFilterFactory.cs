@@ -382,7 +382,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 
             // e.g. 50% gives (int)127.5, which is 127.
             int int_transparentlevel=(int)(255f/100f*intPercentIntensivity);
-            TransparentFilterFactory_last2 tfFactory= new TransparentFilterFactory_last2();
+            TransparentFilterFactory_last tfFactory= new TransparentFilterFactory_last();
             tfFactory.int_TransparentLevel=int_transparentlevel;
             Graphics g = Graphics.FromImage(Clone);
             g.DrawImage(tfFactory.CreateImageAfterTransparentFilter1(bmp3), 0, 0, bmp3.Width, bmp3.Height);
