@@ -58,11 +58,8 @@ namespace belmedex
 				File.Copy(strCurrentDirectoryOfEXELocation2 + "\\InitialFiles\\Options.ini", GetCurrentApplicationDataFolder_MyPictures() + "\\Options.ini");
 			}
 			// Файл InitParams.ini - копируем файл InitParams.ini из папки программы
-			if (!File.Exists(GetCurrentApplicationDataFolder_MyPictures() + "\\initparams.ini"))
+			if (!File.Exists(GetCurrentApplicationDataFolder_MyPictures() + "\\InitParams.ini"))
 			{
-				// The check uses lowercase initparams.ini but the copy writes InitParams.ini. On
-				// Windows, name matching is case-insensitive, so an existing file is still
-				// detected.
 				File.Copy(strCurrentDirectoryOfEXELocation2 + "\\InitParams.ini", GetCurrentApplicationDataFolder_MyPictures() + "\\InitParams.ini");
 			}
 		}
@@ -109,7 +106,7 @@ namespace belmedex
 				File.Copy(strCurrentDirectoryOfEXELocation2 + "\\InitialFiles\\Options.ini", GetCurrentApplicationDataFolder_MyPictures() + "\\Options.ini");
 			}
 			// Файл InitParams.ini - копируем файл InitParams.ini из папки программы
-			if (!File.Exists(GetCurrentApplicationDataFolder_MyPictures() + "\\initparams.ini"))
+			if (!File.Exists(GetCurrentApplicationDataFolder_MyPictures() + "\\InitParams.ini"))
 			{
 				File.Copy(strCurrentDirectoryOfEXELocation2 + "\\InitParams.ini", GetCurrentApplicationDataFolder_MyPictures() + "\\InitParams.ini");
 			}

@@ -189,7 +189,7 @@ namespace belmedex
 
         public Stack stackForNewAddedFiles = new Stack();
 
-        public int int_forstatus_N_stackForNewAddedFiles = 1;
+        public int int_forstatus_N_stackForNewAddedFiles = 0;
         public int intCountOfStackForForNewAddedFiles = 1;
 
         public bool boolIsSlideShowMode = false;
@@ -227,7 +227,7 @@ namespace belmedex
         public int progressbarSaving_max = 0;
 
         bool bool_firstStart = true;
-        bool bool_firstStart2 = true;
+        bool bool_firstStart2 = false;
         bool bool_firstStart3 = true;
         bool bool_firstStart_sp = true;
 

@@ -1,0 +1,138 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace belmedex.Tests
+{
+    /// <summary>
+    /// Starts and drives the program's main window on the tests' own HOME (test.runsettings).
+    /// </summary>
+    internal static class ProgramUnderTest
+    {
+        public static string Home
+        {
+            get { return Environment.GetEnvironmentVariable("HOME"); }
+        }
+
+        public static string DataFolder
+        {
+            get { return Path.Combine(Home, "Pictures", "Evlalin Photo Mosaic Wizard"); }
+        }
+
+        public static string OptionsIni
+        {
+            get { return Path.Combine(DataFolder, "params", "Options.ini"); }
+        }
+
+        /// <summary>
+        /// Opens the main window as Program.Main does, on a fresh data folder unless keepData.
+        /// </summary>
+        public static MainForm Start(bool keepData = false)
+        {
+            if (!keepData && Directory.Exists(DataFolder))
+            {
+                Directory.Delete(DataFolder, true);
+            }
+            MainForm form = new MainForm();
+            form.Show();
+            Pump(300);
+            return form;
+        }
+
+        public static void Close(MainForm form)
+        {
+            form.Close();
+            Pump(100);
+        }
+
+        public static void Pump(int milliseconds)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static void PumpUntil(Func<bool> done, int timeoutMilliseconds = 120000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (sw.ElapsedMilliseconds > timeoutMilliseconds)
+                {
+                    throw new TimeoutException();
+                }
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Application.DoEvents();
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        public static void SetField(object o, string name, object value)
+        {
+            o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// The wizard button whose Tag is tag (NEXT1 ... PREV5).
+        /// </summary>
+        public static Button Tagged(MainForm form, string tag)
+        {
+            foreach (FieldInfo f in typeof(MainForm).GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))
+            {
+                Button b = f.GetValue(form) as Button;
+                if (b != null && tag.Equals(b.Tag))
+                {
+                    return b;
+                }
+            }
+            throw new ArgumentException(tag);
+        }
+
+        /// <summary>
+        /// A new empty folder under the temp folder.
+        /// </summary>
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "belmedex-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>
+        /// Writes a w x h JPEG picture of one colour with a darker band across it.
+        /// </summary>
+        public static string Picture(string folder, string name, int w, int h, Color c)
+        {
+            string path = Path.Combine(folder, name);
+            using (Bitmap b = new Bitmap(w, h))
+            using (Graphics g = Graphics.FromImage(b))
+            {
+                g.Clear(c);
+                g.FillRectangle(new SolidBrush(Color.FromArgb(c.R / 2, c.G / 2, c.B / 2)), 0, h / 3, w, h / 6);
+                using (FileStream fs = File.Create(path))
+                {
+                    b.Save(fs, ImageFormat.Jpeg);
+                }
+            }
+            return path;
+        }
+    }
+}
