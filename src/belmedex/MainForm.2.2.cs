@@ -340,6 +340,7 @@ namespace belmedex
 			is1MasterImageLoaded = true;
 			is3MosaicCreated = false;
 			ChackPrevNext();
+			GetProrortionsForMasterImage();
 		}
 
 		/// <summary>

@@ -711,7 +711,8 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
   {
     try
     {
-      bitmap = new Bitmap(GetFullNameOfCashedFile(strCurMD5,"_h"));
+      using(FileStream fs = File.OpenRead(GetFullNameOfCashedFile(strCurMD5,"_h")))
+        bitmap = new Bitmap(fs);
       //CREATE and place tempCarce to DB
       tempCarci = new CARCIElement(bitmap, tempQE, strCurMD5);
       tempCarci.OrientationOrig = ENUM_ORIENTATION.Horizontal;
@@ -727,7 +728,8 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
   {
     try
     {
-      bitmap = new Bitmap(GetFullNameOfCashedFile(strCurMD5,"_v"));
+      using(FileStream fs = File.OpenRead(GetFullNameOfCashedFile(strCurMD5,"_v")))
+        bitmap = new Bitmap(fs);
       //CREATE and place tempCarce to DB
       tempCarci = new CARCIElement(bitmap, tempQE, strCurMD5);
       tempCarci.OrientationOrig = ENUM_ORIENTATION.Vertical;

@@ -75,6 +75,34 @@ namespace belmedex.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Runs action; each modal dialog that opens meanwhile is handed to answer, which closes it.
+        /// </summary>
+        public static void AnsweringDialogs(Action action, Action<Form> answer)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (f.Modal && f.Visible)
+                    {
+                        answer(f);
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -104,6 +132,18 @@ namespace belmedex.Tests
                 }
             }
             throw new ArgumentException(tag);
+        }
+
+        /// <summary>
+        /// The picture of a file the program names with Windows paths.
+        /// </summary>
+        public static Bitmap Load(string path)
+        {
+            using (FileStream fs = File.OpenRead(path))
+            using (Bitmap b = new Bitmap(fs))
+            {
+                return new Bitmap(b);
+            }
         }
 
         /// <summary>
