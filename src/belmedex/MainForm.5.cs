@@ -721,6 +721,10 @@ namespace belmedex
 				{
 					if (OutputImages[i].pikofoutputimage.MD5 == md5) OutputImages[i].pikofoutputimage.rejected = value;
 				}
+				for (int i = 0; i < source.intGoodImages100; i++)
+				{
+					if (source.goodImages[i].CurrentCellImage.MD5 == md5) source.goodImages[i].CurrentCellImage.rejected = value;
+				}
 				panel1_main.Refresh();
 				panel3_googImages.Refresh();
 			}

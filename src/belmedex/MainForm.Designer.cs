@@ -233,11 +233,14 @@ namespace belmedex
             this.menuItemClose.Text = "File";
             this.toolStripMenuItem11.Name = "toolStripMenuItem11";
             this.toolStripMenuItem11.Text = "Load master image";
+            this.toolStripMenuItem11.Click += new System.EventHandler(this.button1_Click);
             this.addFolderToolStripMenuItem.Name = "addFolderToolStripMenuItem";
             this.addFolderToolStripMenuItem.Text = "Add folder with cell images";
+            this.addFolderToolStripMenuItem.Click += new System.EventHandler(this.button3_Click);
             this.toolStripSeparator4.Name = "toolStripSeparator4";
             this.menuItemExit.Name = "menuItemExit";
             this.menuItemExit.Text = "Exit";
+            this.menuItemExit.Click += new System.EventHandler(this.menuItemExit_Click);
             //
             // viewToolStripMenuItem
             //
@@ -279,6 +282,7 @@ namespace belmedex
             this.toolStripSeparator9.Name = "toolStripSeparator9";
             this.toolStripMenuItem5.Name = "toolStripMenuItem5";
             this.toolStripMenuItem5.Text = "Order license";
+            this.toolStripMenuItem5.Click += new System.EventHandler(this.Purchase_Click);
             this.toolStripMenuItem10.Name = "toolStripMenuItem10";
             this.toolStripMenuItem10.Text = "Enter registration key...";
             this.toolStripSeparator1.Name = "toolStripSeparator1";
@@ -314,8 +318,10 @@ namespace belmedex
             this.contextMenuStrip1.Size = new System.Drawing.Size(200, 48);
             this.toolStripMenuItem6.Name = "toolStripMenuItem6";
             this.toolStripMenuItem6.Text = "Reject from database";
+            this.toolStripMenuItem6.Click += new System.EventHandler(this.toolStripMenuItem6_Click);
             this.toolStripMenuItem7.Name = "toolStripMenuItem7";
             this.toolStripMenuItem7.Text = "Include to database";
+            this.toolStripMenuItem7.Click += new System.EventHandler(this.toolStripMenuItem7_Click);
             //
             // imageList1 (icons of the wizard pages)
             //
@@ -697,6 +703,7 @@ namespace belmedex
             this.checkBox1.Name = "checkBox1";
             this.checkBox1.TabIndex = 0;
             this.checkBox1.UseVisualStyleBackColor = true;
+            this.checkBox1.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
             //
             // checkBox2 (pause the reading)
             //
@@ -977,6 +984,7 @@ namespace belmedex
             this.checkBox8.Name = "checkBox8";
             this.checkBox8.TabIndex = 3;
             this.checkBox8.UseVisualStyleBackColor = true;
+            this.checkBox8.CheckedChanged += new System.EventHandler(this.checkBox8_CheckedChanged);
             //
             // labelNumberOfSourceImages
             //
@@ -1517,6 +1525,7 @@ namespace belmedex
             this.linkLabel1.AutoSize = true;
             this.linkLabel1.Name = "linkLabel1";
             this.linkLabel1.TabIndex = 7;
+            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.Purchase_Click);
             //
             // tableLayoutPanel23: PREV of page 5
             //

@@ -50,6 +50,25 @@ namespace belmedex.Tests
             Pump(100);
         }
 
+        /// <summary>
+        /// What the Add button does once its folder dialog returns the folder.
+        /// </summary>
+        public static void AddFolder(MainForm form, string folder)
+        {
+            FolderNode fn = new FolderNode(folder, new DirectoryInfo(folder).Name, FolderNodeTypes.FOLDERNODE);
+            fn.IdUpperFolders = 11;
+            form.dm_local.AddNewGroupFolderNode(ref fn, 11);
+            form.AddFolderWithImagesToDatabase(fn, folder);
+            form.FillListOfFolders();
+        }
+
+        public static void WaitForTheQueue(MainForm form)
+        {
+            PumpUntil(() => form.dm_local.ReadCountOfAllRows("Queue") == 0 && form.stackForNewAddedFiles.Count == 0
+                && !Field<bool>(form, "boolNewAddedFilesFactoryRunning_1") && !Field<bool>(form, "boolNewAddedFilesFactoryRunning_2"));
+            Pump(500);
+        }
+
         public static void Pump(int milliseconds)
         {
             Stopwatch sw = Stopwatch.StartNew();
