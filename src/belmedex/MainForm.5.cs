@@ -326,6 +326,7 @@ namespace belmedex
 			indexOfOutputZoomedImage = 3;
 			delitelOfOutputZoomedImage = 10;
 			ChackPrevNext();
+			UpdateLabelWithSize();
 		}
 
 		public void ImportIsCompleted()

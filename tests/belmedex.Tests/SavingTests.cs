@@ -42,8 +42,10 @@ namespace belmedex.Tests
             Assert.False(form.boolIsProgramRegistered);
             Assert.False(Field<Button>(form, "bSave").Enabled);
 
-            Field<ColorSlider>(form, "colorSlider_quality").Value = 20;
             MasterImage source = Field<MasterImage>(form, "source");
+            int first = Field<ColorSlider>(form, "colorSlider_quality").Value;
+            Assert.StartsWith((source.width - 4) * first + "*" + (source.height - 2) * first, Field<Label>(form, "labelSizeInPixels").Text);
+            Field<ColorSlider>(form, "colorSlider_quality").Value = 20;
             Size size = new Size((source.width - 4) * 20, (source.height - 2) * 20);
             Assert.StartsWith(size.Width + "*" + size.Height, Field<Label>(form, "labelSizeInPixels").Text);
 
