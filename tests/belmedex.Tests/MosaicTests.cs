@@ -47,21 +47,6 @@ namespace belmedex.Tests
             return form;
         }
 
-        private static Color Mean(Bitmap b)
-        {
-            long r = 0, g = 0, bl = 0;
-            for (int x = 0; x < b.Width; x += 4)
-            {
-                for (int y = 0; y < b.Height; y += 4)
-                {
-                    Color c = b.GetPixel(x, y);
-                    r += c.R; g += c.G; bl += c.B;
-                }
-            }
-            long n = ((b.Width + 3) / 4) * ((b.Height + 3) / 4);
-            return Color.FromArgb((int)(r / n), (int)(g / n), (int)(bl / n));
-        }
-
         [Fact]
         public void EveryTileGetsAMatchingPictureThatDoesNotRepeatNearby()
         {
@@ -94,7 +79,7 @@ namespace belmedex.Tests
                 {
                     using (Bitmap picture = tiles[i].pikofoutputimage.GetBitmapWithTrans())
                     {
-                        Color mean = Mean(picture);
+                        Color mean = Mean(picture, new Rectangle(0, 0, picture.Width, picture.Height));
                         Assert.True(mean.R > mean.G + 60 && mean.R > mean.B + 60, mean.ToString());
                     }
                     redTiles++;

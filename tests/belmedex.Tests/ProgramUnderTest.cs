@@ -166,6 +166,23 @@ namespace belmedex.Tests
         }
 
         /// <summary>
+        /// The mean colour of r in b, 2 pixels in from its edges.
+        /// </summary>
+        public static Color Mean(Bitmap b, Rectangle r)
+        {
+            long red = 0, green = 0, blue = 0, n = 0;
+            for (int x = r.Left + 2; x < r.Right - 2; x++)
+            {
+                for (int y = r.Top + 2; y < r.Bottom - 2; y++)
+                {
+                    Color c = b.GetPixel(x, y);
+                    red += c.R; green += c.G; blue += c.B; n++;
+                }
+            }
+            return Color.FromArgb((int)(red / n), (int)(green / n), (int)(blue / n));
+        }
+
+        /// <summary>
         /// A new empty folder under the temp folder.
         /// </summary>
         public static string NewFolder()

@@ -9,20 +9,6 @@ namespace belmedex.Tests
 {
     public class SavingTests
     {
-        private static Color Mean(Bitmap b, Rectangle r)
-        {
-            long red = 0, green = 0, blue = 0, n = 0;
-            for (int x = r.Left + 2; x < r.Right - 2; x++)
-            {
-                for (int y = r.Top + 2; y < r.Bottom - 2; y++)
-                {
-                    Color c = b.GetPixel(x, y);
-                    red += c.R; green += c.G; blue += c.B; n++;
-                }
-            }
-            return Color.FromArgb((int)(red / n), (int)(green / n), (int)(blue / n));
-        }
-
         private static string Save(MainForm form, string name, int filterIndex)
         {
             string path = Path.Combine(NewFolder(), name);
