@@ -712,7 +712,8 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
     try
     {
       using(FileStream fs = File.OpenRead(GetFullNameOfCashedFile(strCurMD5,"_h")))
-        bitmap = new Bitmap(fs);
+      using(Bitmap fromStream = new Bitmap(fs))
+        bitmap = new Bitmap(fromStream);
       //CREATE and place tempCarce to DB
       tempCarci = new CARCIElement(bitmap, tempQE, strCurMD5);
       tempCarci.OrientationOrig = ENUM_ORIENTATION.Horizontal;
@@ -729,7 +730,8 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
     try
     {
       using(FileStream fs = File.OpenRead(GetFullNameOfCashedFile(strCurMD5,"_v")))
-        bitmap = new Bitmap(fs);
+      using(Bitmap fromStream = new Bitmap(fs))
+        bitmap = new Bitmap(fromStream);
       //CREATE and place tempCarce to DB
       tempCarci = new CARCIElement(bitmap, tempQE, strCurMD5);
       tempCarci.OrientationOrig = ENUM_ORIENTATION.Vertical;

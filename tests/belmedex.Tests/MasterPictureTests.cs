@@ -8,23 +8,7 @@ namespace belmedex.Tests
     public class MasterPictureTests
     {
         [Fact]
-        public void LoadedPictureShowsInThePreviewUnlocksNextAndSizesTheMosaic()
-        {
-            MainForm form = Start();
-            form.MainImage = new Bitmap(300, 200);
-
-            form.initImage();
-
-            Assert.NotNull(Field<MyDrawingBoard>(form, "drawingBoard1").Image);
-            Assert.True(form.is1MasterImageLoaded);
-            Assert.True(Tagged(form, "NEXT1").Enabled);
-            // sqrt(1500 * 6 / 1.5) = 77.4 cells high, 1.5 times that wide.
-            Assert.Equal("size = 116  77", Field<Label>(form, "label8").Text);
-            Close(form);
-        }
-
-        [Fact]
-        public void NextOpensOnlyWhenTheStepIsDoneAndPrevGoesBack()
+        public void LoadedPictureShowsSizesTheMosaicAndOpensNextWhilePrevGoesBack()
         {
             MainForm form = Start();
             TabControl tabs = Field<TabControl>(form, "tabControl1");
@@ -32,6 +16,11 @@ namespace belmedex.Tests
 
             form.MainImage = new Bitmap(300, 200);
             form.initImage();
+
+            Assert.NotNull(Field<MyDrawingBoard>(form, "drawingBoard1").Image);
+            Assert.True(form.is1MasterImageLoaded);
+            // sqrt(1500 * 6 / 1.5) = 77.4 cells high, 1.5 times that wide.
+            Assert.Equal("size = 116  77", Field<Label>(form, "label8").Text);
             Tagged(form, "NEXT1").PerformClick();
 
             Assert.Equal(2, tabs.TabPages.Count);

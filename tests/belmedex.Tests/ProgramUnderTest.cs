@@ -30,13 +30,26 @@ namespace belmedex.Tests
         }
 
         /// <summary>
-        /// Opens the main window as Program.Main does, on a fresh data folder unless keepData.
+        /// Where the licence stand-in keeps the day the trial began.
+        /// </summary>
+        public static string TrialFirstUse
+        {
+            get { return Path.Combine(Home, ".cximageframe_first_use"); }
+        }
+
+        /// <summary>
+        /// Opens the main window as Program.Main does; unless keepData, as at a first run: a fresh
+        /// data folder and no trial begun.
         /// </summary>
         public static MainForm Start(bool keepData = false)
         {
-            if (!keepData && Directory.Exists(DataFolder))
+            if (!keepData)
             {
-                Directory.Delete(DataFolder, true);
+                if (Directory.Exists(DataFolder))
+                {
+                    Directory.Delete(DataFolder, true);
+                }
+                File.Delete(TrialFirstUse);
             }
             MainForm form = new MainForm();
             form.Show();
@@ -125,11 +138,6 @@ namespace belmedex.Tests
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        public static void SetField(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
         }
 
         public static object Call(object o, string name, params object[] args)

@@ -73,13 +73,13 @@ namespace belmedex.Tests
         [Fact]
         public void TrialNagAppearsOnceTrialDaysAreUsed()
         {
-            string firstUse = Path.Combine(Home, ".cximageframe_first_use");
-            File.WriteAllText(firstUse, DateTime.UtcNow.AddDays(-3).ToString("yyyy-MM-dd") + "\n");
+            Directory.CreateDirectory(Home);
+            File.WriteAllText(TrialFirstUse, DateTime.Now.AddDays(-3).ToString("yyyy-MM-dd") + "\n");
             try
             {
                 string nag = null;
                 MainForm form = null;
-                AnsweringDialogs(() => form = Start(), d =>
+                AnsweringDialogs(() => form = Start(true), d =>
                 {
                     if (d is NagScreeen)
                     {
@@ -99,7 +99,7 @@ namespace belmedex.Tests
             }
             finally
             {
-                File.Delete(firstUse);
+                File.Delete(TrialFirstUse);
             }
         }
 
