@@ -150,10 +150,10 @@ namespace EasyDigitalPhotoEditor
 					newValueB = height - (long)(Math.Log10((float)Blue[0]) * logMax);
 					newValueGrey = height - (long)(Math.Log10((float)Grey[0]) * logMax);
 
-					lastY = height - (long)(Math.Log10((float)Red[0]) * logMax);
-					lastY2 = height - (long)(Math.Log10((float)Green[0]) * logMax);
-					lastY3 = height - (long)(Math.Log10((float)Blue[0]) * logMax);
-					lastY4 = height - (long)(Math.Log10((float)Grey[0]) * logMax);
+					lastY = Red[0] == 0 ? height : height - (long)(Math.Log10((float)Red[0]) * logMax);
+					lastY2 = Green[0] == 0 ? height : height - (long)(Math.Log10((float)Green[0]) * logMax);
+					lastY3 = Blue[0] == 0 ? height : height - (long)(Math.Log10((float)Blue[0]) * logMax);
+					lastY4 = Grey[0] == 0 ? height : height - (long)(Math.Log10((float)Grey[0]) * logMax);
 				}
 				else
 				{
@@ -282,6 +282,7 @@ namespace EasyDigitalPhotoEditor
 					lastY4 = newValueGrey;
 				}
 			}
+			g.Dispose();
 			return image;
 		}
 
@@ -317,10 +318,10 @@ namespace EasyDigitalPhotoEditor
 					Red[pt[2]]++;
 					Green[pt[1]]++;
 					Blue[pt[0]]++;
-					// Weights sum to 1000, so the result stays within 0..255 and the byte cast
+					// Weights sum to 1024, so the result stays within 0..255 and the byte cast
 					// never wraps.
 					Grey[(byte)(
-						(pt[0]*117 + pt[1]*601 + pt[2]*306) / 1000)]++;
+						(pt[0]*117 + pt[1]*601 + pt[2]*306) / 1024)]++;
 				}
 				pt += offset;
 			}

@@ -40,8 +40,8 @@ namespace EasyDigitalPhotoEditor
 
 			for(y = 0; y < height; y++)
 			{
-				// Walks the mask with the source width and height, so the mask must be at least as
-				// large as the source.
+				// Walks the mask with the source width and height; the mask copy is made at the
+				// source's size, so a smaller mask leaves the rest of the source's alpha as it was.
 				for(x = 0; x < width; x++, ptr_out += 4, ptr_image+=4, ptrMask +=4)
 				{
 					// get three image values
@@ -72,13 +72,13 @@ namespace EasyDigitalPhotoEditor
 			// input format.
 			Graphics g  = Graphics.FromImage(bmp11);
 			g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-			g.DrawImage(sourceImage, 0, 0);
+			g.DrawImage(sourceImage, 0, 0, sourceImage.Width, sourceImage.Height);
 			g.Dispose();
 
-			Bitmap Mask = new Bitmap(MaskImage.Width, MaskImage.Height,PixelFormat.Format32bppArgb);
+			Bitmap Mask = new Bitmap(sourceImage.Width, sourceImage.Height,PixelFormat.Format32bppArgb);
 			g  = Graphics.FromImage(Mask);
 			g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-			g.DrawImage(MaskImage, 0, 0);
+			g.DrawImage(MaskImage, 0, 0, MaskImage.Width, MaskImage.Height);
 			g.Dispose();
 
 			Bitmap bmp2 = new Bitmap(sourceImage.Width, sourceImage.Height,

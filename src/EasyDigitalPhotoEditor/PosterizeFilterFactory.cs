@@ -11,7 +11,7 @@ namespace EasyDigitalPhotoEditor
 
     /// <summary>
     /// Maps each 24bpp pixel's channels onto int_PosterizeLevel evenly spaced tones between 0 and
-    /// 255.
+    /// 255; a level below 2 gives the 2 tones of level 2.
     /// </summary>
     internal class PosterizeFilterFactory
     {
@@ -49,19 +49,20 @@ namespace EasyDigitalPhotoEditor
             int i;                       // loop
 
             // Example with level 4: the output tones are 255/3 = 85 apart (0, 85, 170, 255), and
-            // the input bands are 256/4 = 64 wide.
-            POSTERIZE_LEVEL = int_PosterizeLevel;
+            // the input bands are 256/4 = 64 wide. One tone or none has no spacing, so at least 2.
+            POSTERIZE_LEVEL = Math.Max(int_PosterizeLevel, 2);
             POST_DETAIL_ONE = new decimal(0xff) / (POSTERIZE_LEVEL - 1L);
             NUM_DIVISIONS = new decimal(256) / POSTERIZE_LEVEL;
-            // Each table has 16 slots, so the loop below fills at most 16 tones.
-            POSTERIZE_VALUES_RED = new byte[16];
-            POSTERIZE_VALUES_GREEN = new byte[16];
-            POSTERIZE_VALUES_BLUE = new byte[16];
+            // Each table has one slot per tone, and the band index below never passes the last.
+            POSTERIZE_VALUES_RED = new byte[POSTERIZE_LEVEL];
+            POSTERIZE_VALUES_GREEN = new byte[POSTERIZE_LEVEL];
+            POSTERIZE_VALUES_BLUE = new byte[POSTERIZE_LEVEL];
 
             i = 0;
             // Rounding each step gives the output tone for each band, so with level 4 the index
-            // runs 0..3.
-            for (decimal rT = 0; rT <= 0xff; rT += POST_DETAIL_ONE)
+            // runs 0..3. Counted by index, because the summed steps can pass 255 by a hair
+            // (level 8) and would leave the last tone out.
+            for (decimal rT = 0; i < POSTERIZE_LEVEL; rT += POST_DETAIL_ONE)
             {
 POSTERIZE_VALUES_RED[i] = (byte)(int)Math.Round(rT);
 POSTERIZE_VALUES_GREEN[i] = (byte)(int)Math.Round(rT);
@@ -116,9 +117,15 @@ outPtr += 3;
             }
             // Both bitmaps must stay locked until processing ends, because the filter writes
             // through raw pointers.
-            this.ProcessPosterizeFilter(src, dst2);
-            bmp1.UnlockBits(src);
-            dst.UnlockBits(dst2);
+            try
+            {
+                this.ProcessPosterizeFilter(src, dst2);
+            }
+            finally
+            {
+                bmp1.UnlockBits(src);
+                dst.UnlockBits(dst2);
+            }
             return dst;
         }
     }

@@ -66,7 +66,7 @@ namespace EasyDigitalPhotoEditor
             Bitmap bmp = new Bitmap(bmp11.Width, bmp11.Height, PixelFormat.Format32bppArgb);
             Graphics g = Graphics.FromImage(bmp);
             g.InterpolationMode = InterpolationMode.NearestNeighbor;
-            g.DrawImage(bmp11, 0, 0);
+            g.DrawImage(bmp11, 0, 0, bmp11.Width, bmp11.Height);
             g.Dispose();
 
             // Locked bits must be unlocked before the bitmap is used again; an exception thrown
@@ -85,6 +85,7 @@ namespace EasyDigitalPhotoEditor
 
             bmp.UnlockBits(imageData);
             output.UnlockBits(outputdata);
+            bmp.Dispose();
 
             return output;
         }  }

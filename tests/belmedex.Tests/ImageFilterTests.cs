@@ -69,6 +69,24 @@ namespace belmedex.Tests
             AssertPixel(output, 0, 1, 255, 128, 255, 128);
         }
 
+        [Theory]
+        // The default level 0 and level 1 give the two tones of level 2: 128/128 = 1 -> 255.
+        [InlineData(0, 255)]
+        [InlineData(1, 255)]
+        // Level 8: tones 255/7 apart, 128/32 = 4 -> 145.71 -> 146, and white still 255.
+        [InlineData(8, 146)]
+        // Level 20, more than 16 tones: 128/13 = 9 -> 9*255/19 = 120.79 -> 121.
+        [InlineData(20, 121)]
+        public void Posterize_AnyLevelKeepsBlackAndWhite(int level, int grey)
+        {
+            var input = Make(1, Color.FromArgb(255, 255, 255), Color.FromArgb(0, 0, 0), Color.FromArgb(128, 128, 128));
+            var output = new PosterizeFilterFactory { int_PosterizeLevel = level }.CreateImageAfterPosterizeFilter1(input);
+
+            AssertPixel(output, 0, 0, 255, 255, 255, 255);
+            AssertPixel(output, 0, 1, 255, 0, 0, 0);
+            AssertPixel(output, 0, 2, 255, grey, grey, grey);
+        }
+
         [Fact]
         public void Brightness_MovesChannelsTowardWhiteOrBlack()
         {
@@ -133,23 +151,26 @@ namespace belmedex.Tests
         [Fact]
         public void Histogramm_CountsChannelsAndWeightedGrey()
         {
-            var input = Make(1, Color.FromArgb(200, 100, 50), Color.FromArgb(200, 20, 30), Color.FromArgb(10, 20, 30));
+            var input = Make(1, Color.FromArgb(200, 100, 50), Color.FromArgb(200, 20, 30), Color.FromArgb(10, 20, 30),
+                Color.FromArgb(255, 255, 255));
             var histogramm = new HistogrammFactory();
             histogramm.CreateBaseForHistogramm(input);
 
             Assert.True(histogramm.ready);
             Assert.Equal(2, histogramm.Red[200]);
+            Assert.Equal(1, histogramm.Red[255]);
             Assert.Equal(1, histogramm.Red[10]);
             Assert.Equal(1, histogramm.Green[100]);
             Assert.Equal(2, histogramm.Green[20]);
             Assert.Equal(1, histogramm.Blue[50]);
             Assert.Equal(2, histogramm.Blue[30]);
-            // (B*117 + G*601 + R*306) / 1000: (5850 + 60100 + 61200) / 1000 = 127,
-            // (3510 + 12020 + 61200) / 1000 = 76, (3510 + 12020 + 3060) / 1000 = 18.
-            Assert.Equal(1, histogramm.Grey[127]);
-            Assert.Equal(1, histogramm.Grey[76]);
+            // (B*117 + G*601 + R*306) / 1024: (5850 + 60100 + 61200) / 1024 = 124,
+            // (3510 + 12020 + 61200) / 1024 = 74, (3510 + 12020 + 3060) / 1024 = 18, white 255.
+            Assert.Equal(1, histogramm.Grey[124]);
+            Assert.Equal(1, histogramm.Grey[74]);
             Assert.Equal(1, histogramm.Grey[18]);
-            Assert.Equal(3, histogramm.Grey.Sum());
+            Assert.Equal(1, histogramm.Grey[255]);
+            Assert.Equal(4, histogramm.Grey.Sum());
         }
 
         [Fact]
@@ -163,6 +184,18 @@ namespace belmedex.Tests
             AssertPixel(output, 0, 0, 175, 200, 100, 50);
             // 100 - 200 is below 0, so alpha 0.
             Assert.Equal(0, ((Bitmap)output).GetPixel(1, 0).A);
+        }
+
+        [Fact]
+        public void MaskedImage_SmallerMaskLeavesTheRestOfTheAlpha()
+        {
+            var source = Make(2, Color.Red, Color.Red, Color.Red, Color.Red);
+            // One column: the second source column has no mask pixel, so its alpha stays 255.
+            var mask = Make(1, Color.FromArgb(0, 0, 0), Color.FromArgb(0, 255, 0));
+            var output = (Bitmap)new MaskedImage().CreateImageAfterProcessMaskedImage(source, mask);
+
+            Assert.Equal(new[] { 255, 255, 0, 255 }, new[] { output.GetPixel(0, 0).A, output.GetPixel(1, 0).A,
+                output.GetPixel(0, 1).A, output.GetPixel(1, 1).A }.Select(a => (int)a));
         }
     }
 }

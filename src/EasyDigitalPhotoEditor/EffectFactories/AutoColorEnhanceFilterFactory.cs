@@ -349,7 +349,8 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 			TransparentFilterFactory_last tt=new TransparentFilterFactory_last();
 			tt.int_TransparentLevel=intValdevice;
 			Graphics grmerge=Graphics.FromImage( bmp1);
-			grmerge.DrawImage(tt.CreateImageAfterTransparentFilter1(mbmp4),0,0,mbmp4.Width,mbmp4.Height);
+			using (Image blended = tt.CreateImageAfterTransparentFilter1(mbmp4))
+				grmerge.DrawImage(blended,0,0,mbmp4.Width,mbmp4.Height);
 			grmerge.Dispose();
 			mbmp1.Dispose();
 			mbmp4.Dispose();

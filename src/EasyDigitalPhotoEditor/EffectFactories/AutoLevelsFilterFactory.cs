@@ -385,7 +385,8 @@ namespace EasyDigitalPhotoEditor.EffectFactories
             TransparentFilterFactory_last tfFactory= new TransparentFilterFactory_last();
             tfFactory.int_TransparentLevel=int_transparentlevel;
             Graphics g = Graphics.FromImage(Clone);
-            g.DrawImage(tfFactory.CreateImageAfterTransparentFilter1(bmp3), 0, 0, bmp3.Width, bmp3.Height);
+            using (Image overlay = tfFactory.CreateImageAfterTransparentFilter1(bmp3))
+                g.DrawImage(overlay, 0, 0, bmp3.Width, bmp3.Height);
             g.Dispose();
 
             bmp2.Dispose();

@@ -127,6 +127,7 @@ outPtr += 4;
             this.ProcessBrightnessFilter(src, dst);
             bmpx.UnlockBits(src);
             dstbmp.UnlockBits(dst);
+            bmpx.Dispose();
             return dstbmp;
         }
   
