@@ -30,12 +30,11 @@ public class IniFileWorker
     //конструктор. Устанавливает путь к ini-файлу
     public IniFileWorker(string filename)
     {
-    // If the file is missing, path and filename stay null, and later reads or writes will then
-    // fail.
-    if( !System.IO.File.Exists(filename) ) // Если файла не существует, то выходим из конструктора
-           return ;
+    // The path is kept even if the file is missing: the first write creates it.
         path = filename;
         this.filename = filename;
+    if( !System.IO.File.Exists(filename) ) // Если файла не существует, то выходим из конструктора
+           return ;
     }
     private static string GetSectionName(string str)
     {
@@ -49,10 +48,10 @@ public class IniFileWorker
     private static string GetValueFromString(string str, string key)
     {
     string st = "";
-    // Only the first '=' splits the line: "k=a=b" yields "a". Spaces around the key stop it
-    // matching.
-    string[] arr = str.Split('=');
-    if(arr[0] == key) st = arr[1];
+    // Only the first '=' splits the line: "k=a=b" yields "a=b"; a line without '=' yields "".
+    // Spaces around the key stop it matching.
+    string[] arr = str.Split(new char[] {'='}, 2);
+    if(arr.Length == 2 && arr[0] == key) st = arr[1];
     return st;
     }
     public string ReadValue(string section, string key)
@@ -62,6 +61,7 @@ public class IniFileWorker
     string temp = "";
         
     reader = System.IO.File.OpenText(this.filename);
+    try {
     while((temp = reader.ReadLine()) != null)
        {
     if(GetSectionName(temp) == section)
@@ -79,7 +79,7 @@ public class IniFileWorker
     
             
     }
-    reader.Close();
+    } finally { reader.Close(); }
     return value;
     }
     // Записать в инишник

@@ -32,12 +32,12 @@ namespace belmedex
    
 		public IniFileWorker(string filename) 
 		{
-			// If the file is missing, path and filename stay null.
-			if(!File.Exists(filename))
-				return;
-            
+			// The path is kept even if the file is missing: the first write creates it.
 			this.path = filename;
 			this.filename = filename;
+            
+			if(!File.Exists(filename))
+				return;
         
 		}
 
@@ -58,10 +58,10 @@ namespace belmedex
 		{ 
 			string retstring = "" ; 
 			char[] ch = {'='}; 
-			string [] tempstr = str.Split(ch); 
-			// Splits on every '='. Only the text between the first and second '=' is returned, and
-			// the key must match exactly, including spaces.
-			if(tempstr[0] == key) 
+			string [] tempstr = str.Split(ch, 2); 
+			// Splits at the first '=' only, so the value keeps any further '='; a line without '='
+			// yields "". The key must match exactly, including spaces.
+			if(tempstr.Length == 2 && tempstr[0] == key) 
 				retstring = tempstr[1]; 
 			return retstring; 
 		}
@@ -74,6 +74,7 @@ namespace belmedex
 			StreamReader streamreader ; 
 			string str = "" ; 
 			streamreader = File.OpenText(filename); 
+			try {
 			while((str = streamreader.ReadLine()) != null) 
 			{ 
 				if( GetSectionName(str) == section ) 
@@ -86,7 +87,7 @@ namespace belmedex
 						retstring = GetValueFromString(str , key ) ; 
 					} 
 			} 
-			streamreader.Close() ; 
+			} finally { streamreader.Close() ; }
 			return retstring ;
 		} 
 	}

@@ -24,5 +24,23 @@ namespace belmedex.Tests
             Assert.Equal("", ini.IniReadValue("Others", "intMasterImageSizeInCells"));
             File.Delete(path);
         }
+
+        [Fact]
+        public void MissingFileIsWrittenAndValuesAreReadWhole()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ini");
+            string path2 = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ini");
+            new IniFileWorker(path).IniWriteValue("Others", "strBaseFolderOther", "a=b");
+            new Reestr.IniFileWorker(path2).IniWriteValue("Others", "strBaseFolderOther", "a=b");
+            File.AppendAllText(path, "Value\r\nValue=1\r\n");
+            File.AppendAllText(path2, "Value\r\nValue=1\r\n");
+
+            Assert.Equal("a=b", new IniFileWorker(path).ReadValue("Others", "strBaseFolderOther"));
+            Assert.Equal("1", new IniFileWorker(path).ReadValue("Others", "Value"));
+            Assert.Equal("a=b", new Reestr.IniFileWorker(path2).ReadValue("Others", "strBaseFolderOther"));
+            Assert.Equal("1", new Reestr.IniFileWorker(path2).ReadValue("Others", "Value"));
+            File.Delete(path);
+            File.Delete(path2);
+        }
     }
 }
