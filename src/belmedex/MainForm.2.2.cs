@@ -45,11 +45,11 @@ namespace belmedex
 			//second, we must copy files to the directory
 
 			// Файл maindb.db - копируем файл maindb0.db из папки программы
-			if (!File.Exists(GetCurrentMyPicturesFolder() + "\\database\\maindb.db"))
+			if (!File.Exists(GetCurrentMyPicturesFolder_MyPictures() + "\\database\\maindb.db"))
 			{
 				// Copies are unguarded, so a missing source in the program folder throws to the
 				// caller. Existing user files are never overwritten.
-				File.Copy(strCurrentDirectoryOfEXELocation2 + "\\InitialFiles\\maindb0.db", GetCurrentMyPicturesFolder() + "\\database\\maindb.db");
+				File.Copy(strCurrentDirectoryOfEXELocation2 + "\\InitialFiles\\maindb0.db", GetCurrentMyPicturesFolder_MyPictures() + "\\database\\maindb.db");
 
 			}
 			// Файл Options.ini - копируем файл Options.ini из папки программы
@@ -456,6 +456,7 @@ namespace belmedex
 		public void UpdateCurrentWorkedImage(ENUM_SPEED_MODES quality)
 		{
 			//resize but not the best quality
+			if (im != imgWorkedImage) im.Dispose();
 			im = new Bitmap(1, 1);
 			//fast
 			if (quality == ENUM_SPEED_MODES.FAST)

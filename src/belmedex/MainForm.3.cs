@@ -832,7 +832,7 @@ namespace belmedex
         /// </summary>
         public ArrayList GetAllFilesFromFolder(string strFolder, string[] strExtensions, bool boolRecursive)
         {
-            Recursive = IsAddSubfolders;
+            Recursive = boolRecursive;
 
             Extensions = new ArrayList();
             // An empty extension array leaves Extensions empty, so no file passes checkFile.
@@ -913,8 +913,8 @@ namespace belmedex
 
             itemsInDir = null;
 
-            // Whether subfolders are walked is decided by Recursive. GetAllFilesFromFolder copies
-            // that from IsAddSubfolders, not from its boolRecursive argument.
+            // Whether subfolders are walked is decided by Recursive, which GetAllFilesFromFolder
+            // copies from its boolRecursive argument.
             if (Recursive)
             {
                 try

@@ -825,16 +825,14 @@ namespace belmedex
             DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0);
             dateTime = dateTime.AddSeconds(filetime);
             TimeZone localZone = TimeZone.CurrentTimeZone;
-            DateTime currentDate = DateTime.Now;
-            // The daylight test uses today's date, not the photo's date. A summer photo converted
-            // in winter gets no shift, and a winter photo converted in summer gets one. The single
-            // & evaluates both comparisons, and the result is the same as with &&.
-            if (currentDate > localZone.GetDaylightChanges(currentDate.Year).Start &
-                currentDate < localZone.GetDaylightChanges(currentDate.Year).End)
+            // The daylight test uses the photo's own date. The single & evaluates both
+            // comparisons, and the result is the same as with &&.
+            if (dateTime > localZone.GetDaylightChanges(dateTime.Year).Start &
+                dateTime < localZone.GetDaylightChanges(dateTime.Year).End)
             {
                 // Subtracts the daylight delta (usually one hour) before ToLocalTime, which adds
                 // it back. In that window the result is the base offset only.
-                dateTime -= localZone.GetDaylightChanges(currentDate.Year).Delta;
+                dateTime -= localZone.GetDaylightChanges(dateTime.Year).Delta;
             }
             // The DateTime built above has Kind Unspecified, so ToLocalTime treats it as UTC and
             // adds the local offset. For UTC+3 with no daylight shift, 0 seconds becomes 03:00.

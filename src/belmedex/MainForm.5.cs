@@ -75,9 +75,9 @@ namespace belmedex
 					if (i != width - 1)
 					{
 						// x_2 is an exclusive bound, so the kept columns are x_1 through x_2 - 1.
-						// Content ending at column 90 gives x_2 = 89, which keeps columns up to
-						// 88.
-						x_2 = i - iAddOneToCut;
+						// As on the left, one extra line is cut: content ending at column 90 gives
+						// x_2 = 90, which keeps columns up to 89.
+						x_2 = i + 1 - iAddOneToCut;
 					}
 				}
 			}
@@ -118,7 +118,7 @@ namespace belmedex
 					flag = true;
 					if (i != height - 1)
 					{
-						y_2 = i - iAddOneToCut;
+						y_2 = i + 1 - iAddOneToCut;
 					}
 				}
 			}
@@ -126,8 +126,8 @@ namespace belmedex
 			GraphicsUnit units = GraphicsUnit.Pixel;
 
 			// new Bitmap throws ArgumentException when x_2 - x_1 or y_2 - y_1 is zero or negative.
-			// That happens when content is fewer than four lines wide with black on both sides,
-			// e.g. a single content column at i gives x_1 = i + 1 and x_2 = i - 1.
+			// That happens when content is fewer than three lines wide with black on both sides,
+			// e.g. a single content column at i gives x_1 = i + 1 and x_2 = i.
 			bmp2 = new Bitmap(x_2 - x_1, y_2 - y_1);
 
 			Graphics g = Graphics.FromImage(bmp2);
@@ -299,7 +299,7 @@ namespace belmedex
 			label_createCashesStatus.Visible = false;
 			progressBar2.Visible = false;
 			strStatusOfCraationOfMosaic3 = "";
-			label_creationOfMosaicStatus.Text = strStatusOfCraationOfMosaic3;
+			label_createCashesStatus.Text = strStatusOfCraationOfMosaic3;
 		}
 
 		public void ImportIsCompleted2()
@@ -421,6 +421,8 @@ namespace belmedex
 										{
 											e.Graphics.DrawImage(Resource.delete, OutputImages[i].X * k + panel1_main.AutoScrollPosition.X + 2, OutputImages[i].Y * k + panel1_main.AutoScrollPosition.Y + 2);
 										}
+										tg.Dispose();
+										temp_bmp.Dispose();
 									}
 								}
 								else
@@ -675,8 +677,8 @@ namespace belmedex
 						}
 					}
 					panel1_main.Refresh();
+					label16.Text = GS("str_Thepathtotheoriginalimage") + ": " + dm_local.SelectFullNameFromOriginalByMD5(OutputImages[numberOfSelectedImage].pikofoutputimage.MD5);
 				}
-				label16.Text = GS("str_Thepathtotheoriginalimage") + ": " + dm_local.SelectFullNameFromOriginalByMD5(OutputImages[numberOfSelectedImage].pikofoutputimage.MD5);
 			}
 		}
 
@@ -787,6 +789,8 @@ namespace belmedex
 						}
 						if (temp != null)
 							e.Graphics.DrawImage(temp, panel_preview.AutoScrollPosition.X, panel_preview.AutoScrollPosition.Y);
+						tg.Dispose();
+						temp.Dispose();
 					}
 					else
 					{
@@ -839,6 +843,8 @@ namespace belmedex
 						// scroll with the image.
 						if (temp != null)
 							e.Graphics.DrawImage(temp, panel_preview.AutoScrollPosition.X, panel_preview.AutoScrollPosition.Y);
+						tg.Dispose();
+						temp.Dispose();
 					}
 					else
 					{

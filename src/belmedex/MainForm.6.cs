@@ -112,9 +112,10 @@ namespace belmedex
 
                         // Every row is assumed to be the same size as the first alternative. The
                         // thumbnail size comes only from goodImages[0].
-                        Bitmap bm = new Bitmap(source.goodImages[0].CurrentCellImage.GetBitmapWithTrans());
+                        Bitmap bm = source.goodImages[0].CurrentCellImage.GetBitmapWithTrans();
                         int cifullsize_w = bm.Width;
                         int cifullsize_h = bm.Height;
+                        bm.Dispose();
                         int cisize_w = (int)(cifullsize_w / p3delitel);
                         int cisize_h = (int)(cifullsize_h / p3delitel);
 
@@ -137,7 +138,7 @@ namespace belmedex
                             // length.
                             if ((((i+1) * (cisize_h + 2)) >= -panel3_googImages.AutoScrollPosition.Y) && ((2 + i * (cisize_h + 2)) <= (-panel3_googImages.AutoScrollPosition.Y + panel3_googImages.Height)))
                             {
-                                Bitmap bm1 = new Bitmap(source.goodImages[i].CurrentCellImage.GetBitmapWithTrans());
+                                Bitmap bm1 = source.goodImages[i].CurrentCellImage.GetBitmapWithTrans();
 
                                 e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
                                 e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -145,7 +146,10 @@ namespace belmedex
                                 e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
 
                                 if (bm1 != null)
+                                {
                                     e.Graphics.DrawImage(bm1, x, y, cisize_w, cisize_h);
+                                    bm1.Dispose();
+                                }
 
                                 // A red dashed frame marks the alternative the cell currently
                                 // uses.
@@ -157,6 +161,7 @@ namespace belmedex
                                     e.Graphics.DrawImage(Resource.delete, x, y);
                             }
                         }
+                        p1.Dispose();
                         return;
                        
                     }
@@ -164,9 +169,10 @@ namespace belmedex
                     if (OutputImages[numberOfSelectedImage].type == 3 & OutputImages[numberOfSelectedImage].selected == 1)
                     {
 
-                        Bitmap bm = new Bitmap(source.goodImages[0].CurrentCellImage.GetBitmapWithTrans());
+                        Bitmap bm = source.goodImages[0].CurrentCellImage.GetBitmapWithTrans();
                         int cifullsize_w = bm.Width;
                         int cifullsize_h = bm.Height;
+                        bm.Dispose();
                         int cisize_w = (int)(cifullsize_w / p3delitel);
                         int cisize_h = (int)(cifullsize_h / p3delitel);
 
@@ -183,7 +189,7 @@ namespace belmedex
 
                             if ((((i+1) * (cisize_h + 2)) >= -panel3_googImages.AutoScrollPosition.Y) && ((2 + i * (cisize_h + 2)) <= (-panel3_googImages.AutoScrollPosition.Y + panel3_googImages.Height)))
                             {
-                                Bitmap bm1 = new Bitmap(source.goodImages[i].CurrentCellImage.GetBitmapWithTrans());
+                                Bitmap bm1 = source.goodImages[i].CurrentCellImage.GetBitmapWithTrans();
 
                                 e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
                                 e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -191,7 +197,10 @@ namespace belmedex
                                 e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
 
                                 if (bm1 != null)
+                                {
                                     e.Graphics.DrawImage(bm1, x, y, cisize_w, cisize_h);
+                                    bm1.Dispose();
+                                }
 
                                 if (OutputImages[numberOfSelectedImage].NumberOfGoodImage == i)
                                     e.Graphics.DrawRectangle(p1, x - 2, y - 2, cisize_w + 3, cisize_h + 3);
@@ -202,6 +211,7 @@ namespace belmedex
                         }
                     }
                 }
+                p1.Dispose();
         }
 
         #endregion
@@ -218,17 +228,18 @@ namespace belmedex
         {
             if (flag == 1)
             {
-                Bitmap bm = new Bitmap(source.goodImages[0].CurrentCellImage.GetBitmapWithTrans());
+                Bitmap bm = source.goodImages[0].CurrentCellImage.GetBitmapWithTrans();
                 int cifullsize_w = bm.Width;
                 int cifullsize_h = bm.Height;
+                bm.Dispose();
                 int cisize_w = (int)(cifullsize_w / p3delitel);
                 int cisize_h = (int)(cifullsize_h / p3delitel);
 
                 int x = (int)(e.X - panel3_googImages.AutoScrollPosition.X);
                 int y = (int)(e.Y - panel3_googImages.AutoScrollPosition.Y);
-                if (numberOfSelectedImage >= 0)
+                if (numberOfSelectedImage >= 0 && OutputImages[numberOfSelectedImage].selected == 1)
                 {
-                    // Left and right buttons both pick an alternative.
+                    // Left and right buttons both pick an alternative, for a selected cell only.
                     if (e.Button == MouseButtons.Left || e.Button == MouseButtons.Right)
                     {
                         iSelectedImage = 0;
@@ -403,7 +414,9 @@ namespace belmedex
         public void ReCreateResizedSourceImage()
         {
             Image imgSrc_orig = GetResizedImage_EasyMethod(MainImage, intResizedMasterImageProportions_w + 4, intResizedMasterImageProportions_h + 2, ENUM_SPEED_MODES.BESTQUALITYANDSLOW);
-            imgSrc_orig = GetUnsharpMaskImageFromEnotherImage(imgSrc_orig, 1, 1, 0);
+            Image imgSrc_resized = imgSrc_orig;
+            imgSrc_orig = GetUnsharpMaskImageFromEnotherImage(imgSrc_resized, 1, 1, 0);
+            imgSrc_resized.Dispose();
             source = new MasterImage((Bitmap)imgSrc_orig, (Bitmap)GetResizedImage_EasyMethod(MainImage, 700, 700, ENUM_SPEED_MODES.BESTQUALITYANDSLOW));
         }
         #endregion
@@ -500,8 +513,11 @@ namespace belmedex
                         progressbarSaving_current = i;
                         Bitmap bm2 = OutputImages[i].pikofoutputimage.GetBitmapWithTrans();
                         if (bm2 != null)
-                            g.DrawImage(GetAdaptationHbitmapOfImage_EM(bm2, radiusCurrent, OutputImages[i].raznost, OutputImages[i].fullname), OutputImages[i].X * radiusCurrent - 2 * radiusCurrent, OutputImages[i].Y * radiusCurrent);
-                        bm2.Dispose();
+                        {
+                            using (Bitmap adapted = GetAdaptationHbitmapOfImage_EM(bm2, radiusCurrent, OutputImages[i].raznost, OutputImages[i].fullname))
+                                g.DrawImage(adapted, OutputImages[i].X * radiusCurrent - 2 * radiusCurrent, OutputImages[i].Y * radiusCurrent);
+                            bm2.Dispose();
+                        }
                     }
                     Stream stream = saveFileDialog1.OpenFile();
                     ImageCodecInfo info = GetEncoder(ImageFormat.Jpeg);

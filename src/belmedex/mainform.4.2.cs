@@ -258,9 +258,9 @@ The function is called if:
 */
 {   
   ArrayList arrl = new ArrayList(); 
-  arrl = GetAllFilesFromFolder(folderName, allSuportedExtensions, false);
-  // Every supported file in the folder, not searching subfolders, goes into the queue table under
-  // the folder's id before processing starts.
+  arrl = GetAllFilesFromFolder(folderName, allSuportedExtensions, IsAddSubfolders);
+  // Every supported file in the folder, and in its subfolders when IsAddSubfolders is set, goes
+  // into the queue table under the folder's id before processing starts.
   Instance.dm_local.InsertIdFoldersAndFilesToQueue(arrl, fn.IdFolders);
   RunQueueFactory();
   arrl.Clear();
@@ -716,6 +716,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
         bitmap = new Bitmap(fromStream);
       //CREATE and place tempCarce to DB
       tempCarci = new CARCIElement(bitmap, tempQE, strCurMD5);
+      bitmap.Dispose();
       tempCarci.OrientationOrig = ENUM_ORIENTATION.Horizontal;
       newArray = AddToArrayListAllVariants(newArray, tempCarci);
     }
@@ -734,6 +735,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
         bitmap = new Bitmap(fromStream);
       //CREATE and place tempCarce to DB
       tempCarci = new CARCIElement(bitmap, tempQE, strCurMD5);
+      bitmap.Dispose();
       tempCarci.OrientationOrig = ENUM_ORIENTATION.Vertical;
       newArray = AddToArrayListAllVariants(newArray, tempCarci);
     }
@@ -767,7 +769,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
       clone=(Image)localImage6;
       if(localImage6 == null) return(false);
       // Images whose shorter side is below intMinSize are rejected before anything is cached.
-      if(Math.Min(localImage6.Width,localImage6.Height) < intMinSize) return false;
+      if(Math.Min(localImage6.Width,localImage6.Height) < intMinSize) { localImage6.Dispose(); return false; }
       if(bool_ShowPreviewThumbnail)
       {
         Image localImage7 = GetResizedImage_EasyMethod(localImage6,pictureBox1.Width, pictureBox1.Height, ENUM_SPEED_MODES.BESTQUALITYANDSLOW);
@@ -842,9 +844,10 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
           FileInfo f =new FileInfo(GetFullNameOfCashedFile(strCurMD5,"_h"));
           if(f.Length<10)
           {
+            clone.Dispose();
             return false;
           }
-        }else return false;
+        }else { clone.Dispose(); return false; }
 				
         // Portrait crop from a wide image, same example: dtemp 0.5 is below 4/3, so the full
         // height is kept and the width becomes 500*0.75 = 375. X runs from (int)312.5=312 to 687.
@@ -901,9 +904,10 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
           FileInfo f =new FileInfo(GetFullNameOfCashedFile(strCurMD5,"_v"));
           if(f.Length<10)
           {
+            clone.Dispose();
             return false;
           }
-        }else return false;				
+        }else { clone.Dispose(); return false; }				
           
       }else{
 //========================= 2 ==============================

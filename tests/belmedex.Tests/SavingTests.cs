@@ -72,6 +72,10 @@ namespace belmedex.Tests
             {
                 Assert.Equal(size, saved.Size);
             }
+
+            // A tile whose cached picture is gone is left out; the rest is still written.
+            File.Delete(Field<OutputImage[]>(form, "OutputImages")[0].pikofoutputimage.fullname);
+            Assert.True(File.Exists(Save(form, "gap.png", 4)));
             Close(form);
         }
     }
