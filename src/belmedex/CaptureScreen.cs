@@ -18,8 +18,8 @@ namespace belmedex
             IntPtr hMemDC = PlatformInvokeGDI32.CreateCompatibleDC(hDC);
             size.cx = PlatformInvokeUSER32.GetSystemMetrics(SM_CXSCREEN);
             size.cy = PlatformInvokeUSER32.GetSystemMetrics(SM_CYSCREEN);
-            // A zero handle means the bitmap could not be created; in that case the method returns
-            // null.
+            // A zero handle means the bitmap could not be created; in that case the method releases
+            // both DCs and returns null.
             hBitmap = PlatformInvokeGDI32.CreateCompatibleBitmap(hDC, size.cx, size.cy);
             if (hBitmap != IntPtr.Zero)
             {
@@ -37,6 +37,8 @@ namespace belmedex
                 GC.Collect();
                 return bmp;
             }
+            PlatformInvokeGDI32.DeleteDC(hMemDC);
+            PlatformInvokeUSER32.ReleaseDC(PlatformInvokeUSER32.GetDesktopWindow(), hDC);
             return null;
         }
     }

@@ -553,60 +553,73 @@ namespace belmedex
         {
             System.Threading.Monitor.Enter(MainForm.local1dbLocker);
 
-            int numberOfFolder_in_FolderTable = -1;
-            // Only the first element's folder is checked, so every element in the list is expected
-            // to share that IdFolders. With an empty list the count stays -1 and nothing is
-            // inserted.
-            if (list.Count > 0)
+            try
             {
-                CARCIElement tempCE = new CARCIElement();
-                tempCE = (CARCIElement)list[0];
-                SQLiteCommand sqlite_cmd;
-                sqlite_cmd = new SQLiteCommand("SELECT COUNT(*) AS result  FROM Folders WHERE IdFolders = @IdFolders", connection_Local);
-                sqlite_cmd.Parameters.Add("@IdFolders", tempCE.IdFolders);
-                SQLiteDataReader sqlite_datareader;
-                sqlite_datareader = sqlite_cmd.ExecuteReader();
-                while (sqlite_datareader.Read())
+                int numberOfFolder_in_FolderTable = -1;
+                // Only the first element's folder is checked, so every element in the list is expected
+                // to share that IdFolders. With an empty list the count stays -1 and nothing is
+                // inserted.
+                if (list.Count > 0)
                 {
-                    numberOfFolder_in_FolderTable = sqlite_datareader.GetInt32(sqlite_datareader.GetOrdinal("result"));
+                    CARCIElement tempCE = new CARCIElement();
+                    tempCE = (CARCIElement)list[0];
+                    SQLiteCommand sqlite_cmd;
+                    sqlite_cmd = new SQLiteCommand("SELECT COUNT(*) AS result  FROM Folders WHERE IdFolders = @IdFolders", connection_Local);
+                    sqlite_cmd.Parameters.Add("@IdFolders", tempCE.IdFolders);
+                    SQLiteDataReader sqlite_datareader;
+                    sqlite_datareader = sqlite_cmd.ExecuteReader();
+                    while (sqlite_datareader.Read())
+                    {
+                        numberOfFolder_in_FolderTable = sqlite_datareader.GetInt32(sqlite_datareader.GetOrdinal("result"));
+                    }
+                    sqlite_datareader.Close();
+                    sqlite_cmd.Dispose();
                 }
-                sqlite_datareader.Close();
-                sqlite_cmd.Dispose();
-            }
-            if (numberOfFolder_in_FolderTable > 0)
-            {
-                // All inserts run in one transaction, so SQLite syncs the journal once for the
-                // batch instead of once per row.
-                SQLiteTransaction sqlite_Transaction = connection_Local.BeginTransaction();
+                if (numberOfFolder_in_FolderTable > 0)
+                {
+                    // All inserts run in one transaction, so SQLite syncs the journal once for the
+                    // batch instead of once per row.
+                    SQLiteTransaction sqlite_Transaction = connection_Local.BeginTransaction();
 
-                for (int i1 = 0; i1 < list.Count; i1++)
-                {
-                    CARCIElement ce = new CARCIElement();
-                    ce = (CARCIElement)list[i1];
-                    SQLiteCommand sqlite_cmd3;
-                    sqlite_cmd3 = new SQLiteCommand("\r\n\r\nINSERT INTO CARCI (\r\n                IdCARCI_Global,\r\n                IdFolders,\r\n                MD5, \r\n                OrientationCurrent,\r\n                OrientationOrig,\r\n                Mirror,\r\n                L90,\r\n                R90,\r\n                R180,\r\n                LabData,\r\n                Excluded\r\n                ) \r\n                VALUES (\r\n                @IdCARCI_Global,\r\n                @IdFolders,\r\n                @MD5, \r\n                @OrientationCurrent,\r\n                @OrientationOrig,\r\n                @Mirror,\r\n                @L90,\r\n                @R90,\r\n                @R180,\r\n                @LabData,\r\n                @Excluded\r\n                ) ", connection_Local);
-                    // A new global id is generated for each row, so any IdCARCI_Global already set
-                    // on the element is not stored.
-                    Guid guidId = Guid.NewGuid();
-                    sqlite_cmd3.Parameters.Add("@IdCARCI_Global", guidId);
-                    sqlite_cmd3.Parameters.Add("@IdFolders", ce.IdFolders);
-                    sqlite_cmd3.Parameters.Add("@MD5", ce.MD5);
-                    sqlite_cmd3.Parameters.Add("@OrientationCurrent", (int)ce.OrientationCurrent);
-                    sqlite_cmd3.Parameters.Add("@OrientationOrig", (int)ce.OrientationOrig);
-                    sqlite_cmd3.Parameters.Add("@Mirror", ce.Mirror);
-                    sqlite_cmd3.Parameters.Add("@L90", ce.L90);
-                    sqlite_cmd3.Parameters.Add("@R90", ce.R90);
-                    sqlite_cmd3.Parameters.Add("@R180", ce.R180);
-                    sqlite_cmd3.Parameters.Add("@LabData", ce.LabData);
-                    sqlite_cmd3.Parameters.Add("@Excluded", ce.Excluded);
-                    sqlite_cmd3.ExecuteNonQuery();
-                    sqlite_cmd3.Dispose();
-                }
-                sqlite_Transaction.Commit();
-                sqlite_Transaction.Dispose();
+                    try
+                    {
+                        for (int i1 = 0; i1 < list.Count; i1++)
+                        {
+                            CARCIElement ce = new CARCIElement();
+                            ce = (CARCIElement)list[i1];
+                            SQLiteCommand sqlite_cmd3;
+                            sqlite_cmd3 = new SQLiteCommand("\r\n\r\nINSERT INTO CARCI (\r\n                IdCARCI_Global,\r\n                IdFolders,\r\n                MD5, \r\n                OrientationCurrent,\r\n                OrientationOrig,\r\n                Mirror,\r\n                L90,\r\n                R90,\r\n                R180,\r\n                LabData,\r\n                Excluded\r\n                ) \r\n                VALUES (\r\n                @IdCARCI_Global,\r\n                @IdFolders,\r\n                @MD5, \r\n                @OrientationCurrent,\r\n                @OrientationOrig,\r\n                @Mirror,\r\n                @L90,\r\n                @R90,\r\n                @R180,\r\n                @LabData,\r\n                @Excluded\r\n                ) ", connection_Local);
+                            // A new global id is generated for each row, so any IdCARCI_Global already set
+                            // on the element is not stored.
+                            Guid guidId = Guid.NewGuid();
+                            sqlite_cmd3.Parameters.Add("@IdCARCI_Global", guidId);
+                            sqlite_cmd3.Parameters.Add("@IdFolders", ce.IdFolders);
+                            sqlite_cmd3.Parameters.Add("@MD5", ce.MD5);
+                            sqlite_cmd3.Parameters.Add("@OrientationCurrent", (int)ce.OrientationCurrent);
+                            sqlite_cmd3.Parameters.Add("@OrientationOrig", (int)ce.OrientationOrig);
+                            sqlite_cmd3.Parameters.Add("@Mirror", ce.Mirror);
+                            sqlite_cmd3.Parameters.Add("@L90", ce.L90);
+                            sqlite_cmd3.Parameters.Add("@R90", ce.R90);
+                            sqlite_cmd3.Parameters.Add("@R180", ce.R180);
+                            sqlite_cmd3.Parameters.Add("@LabData", ce.LabData);
+                            sqlite_cmd3.Parameters.Add("@Excluded", ce.Excluded);
+                            sqlite_cmd3.ExecuteNonQuery();
+                            sqlite_cmd3.Dispose();
+                        }
+                        sqlite_Transaction.Commit();
+                    }
+                    finally
+                    {
+                        // Left uncommitted by a failed insert, the batch is rolled back here.
+                        sqlite_Transaction.Dispose();
+                    }
                 
+                }
             }
-            System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+            finally
+            {
+                System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+            }
         }
 
         public void InsertIdFoldersAndFilesToQueue(System.Collections.ArrayList list,int IdFolder)
@@ -696,24 +709,30 @@ namespace belmedex
             string rezult = "";
 
 
-            SQLiteCommand sqlite_cmd;
-            sqlite_cmd = new SQLiteCommand("SELECT " + IskomijParam+"   FROM " + strTable + " WHERE " + strParameterName + " =@param", connection_Local);
-            sqlite_cmd.Parameters.Add("@param", dt);
-            sqlite_cmd.Parameters["@param"].Value = value;
-
-            SQLiteDataReader sqlite_datareader;
-            sqlite_datareader = sqlite_cmd.ExecuteReader();
-            while (sqlite_datareader.Read())
+            try
             {
-                // A NULL or non-text value makes this cast throw. With several matching rows the
-                // last one read wins, and with none the result is "".
-                rezult = (string)sqlite_datareader[IskomijParam];
-            }
+                SQLiteCommand sqlite_cmd;
+                sqlite_cmd = new SQLiteCommand("SELECT " + IskomijParam+"   FROM " + strTable + " WHERE " + strParameterName + " =@param", connection_Local);
+                sqlite_cmd.Parameters.Add("@param", dt);
+                sqlite_cmd.Parameters["@param"].Value = value;
 
-            sqlite_datareader.Close();
-            sqlite_datareader.Dispose();
-            sqlite_cmd.Dispose();
-            System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+                SQLiteDataReader sqlite_datareader;
+                sqlite_datareader = sqlite_cmd.ExecuteReader();
+                while (sqlite_datareader.Read())
+                {
+                    // A NULL or non-text value makes this cast throw. With several matching rows the
+                    // last one read wins, and with none the result is "".
+                    rezult = (string)sqlite_datareader[IskomijParam];
+                }
+
+                sqlite_datareader.Close();
+                sqlite_datareader.Dispose();
+                sqlite_cmd.Dispose();
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+            }
             return rezult;
         }
 
@@ -748,27 +767,34 @@ namespace belmedex
             Guid rezult;
             string strparam;
 
-            // This default-constructed Guid is returned when no row matches.
-            rezult = new Guid();
-            SQLiteCommand sqlite_cmd;
-            // The selected column is always IdFolders_Global, whatever strTable is, so the table
-            // must have that column. The stored text is parsed with new Guid(string), and a value
-            // that is not a GUID makes the parse throw.
-            sqlite_cmd = new SQLiteCommand("SELECT IdFolders_Global AS result  FROM " + strTable + " WHERE " + strParameterName + " =@param", connection_Local);
-            sqlite_cmd.Parameters.Add("@param", dt);
-            sqlite_cmd.Parameters["@param"].Value = value;
-
-            SQLiteDataReader sqlite_datareader;
-            sqlite_datareader = sqlite_cmd.ExecuteReader();
-            while (sqlite_datareader.Read())
+            try
             {
-                strparam = (string)sqlite_datareader["result"];
-                rezult = new Guid(strparam);
-            }
+                // This default-constructed Guid is returned when no row matches.
+                rezult = new Guid();
+                SQLiteCommand sqlite_cmd;
+                // The selected column is always IdFolders_Global, whatever strTable is, so the table
+                // must have that column. The stored text is parsed with new Guid(string), and a value
+                // that is not a GUID makes the parse throw.
+                sqlite_cmd = new SQLiteCommand("SELECT IdFolders_Global AS result  FROM " + strTable + " WHERE " + strParameterName + " =@param", connection_Local);
+                sqlite_cmd.Parameters.Add("@param", dt);
+                sqlite_cmd.Parameters["@param"].Value = value;
 
-            sqlite_datareader.Close();
-            sqlite_datareader.Dispose();
-            System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+                SQLiteDataReader sqlite_datareader;
+                sqlite_datareader = sqlite_cmd.ExecuteReader();
+                while (sqlite_datareader.Read())
+                {
+                    strparam = (string)sqlite_datareader["result"];
+                    rezult = new Guid(strparam);
+                }
+
+                sqlite_datareader.Close();
+                sqlite_datareader.Dispose();
+                sqlite_cmd.Dispose();
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+            }
             return rezult;
         }
 

@@ -28,8 +28,8 @@ namespace belmedex
         Color colorForeColorGroupNode = Color.FromArgb(40, 40, 80);
         Color colorForeColorNode = Color.FromArgb(60, 60, 70);
         
-        System.Drawing.Font fontGroupFoldeNode = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-        System.Drawing.Font fontFoldeNode= new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        static System.Drawing.Font fontGroupFoldeNode = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        static System.Drawing.Font fontFoldeNode= new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 
 
         #region public FolderNode(FolderNodeTypes fnt)
@@ -56,15 +56,14 @@ namespace belmedex
 
         #region public FolderNode(string strFullPath, string strVirtualName, FolderNodeTypes fnt)
         /// <summary>
-        /// The full path also becomes the real name. The node type is always FOLDERNODE here, even
-        /// though fnt is passed in.
+        /// The full path also becomes the real name, and fnt the node type.
         /// </summary>
         public FolderNode(string strFullPath, string strVirtualName, FolderNodeTypes fnt)
         {
             VirtualName = strVirtualName;
             FullFolderPath = strFullPath;
             RealName = strFullPath;
-            NodeType = FolderNodeTypes.FOLDERNODE;
+            NodeType = fnt;
             InitColorAndFonts();
             Type = "";
             opened = 1;

@@ -40,7 +40,7 @@ namespace belmedex
             width = data.Width;
             height = data.Height;
             masterImagePixels = new MasterImagePixel[width, height];
-			// Fixed capacity of the ranked candidate list; GetArrayOfGoodImages fills all 100
+			// Fixed capacity of the ranked candidate list; GetArrayOfGoodImages fills up to 100
 			// slots.
 			goodImages = new MasterImagePixel[intGoodImages100];
 
@@ -354,8 +354,8 @@ namespace belmedex
 
 		/// <summary>
 		/// Fills goodImages with the first 100 candidates, in MyComparer order, that have distinct
-		/// MD5 values, for a tile of type 2 or 3 placed at x, y. Any other type leaves goodImages
-		/// as it was.
+		/// MD5 values, for a tile of type 2 or 3 placed at x, y; with fewer, the other slots keep
+		/// id -1. Any other type leaves goodImages as it was.
 		/// </summary>
 		public void GetArrayOfGoodImages(int x, int y, int type, ArrayList piks2x3, ArrayList piks3x2, System.Windows.Forms.ProgressBar progressbar)
 		{
@@ -387,9 +387,9 @@ namespace belmedex
 				int counterOfGoodImages = 0;
 				bool boolMatched = false;
 				int i2 = 0;
-				// Needs at least 100 candidates with distinct MD5 values; with fewer, i2 runs past
-				// the end of mybest and the indexing throws.
-				while (counterOfGoodImages < intGoodImages100)
+				// Stops after 100 candidates with distinct MD5 values or at the end of mybest; with
+				// fewer, the remaining slots keep id -1.
+				while (counterOfGoodImages < intGoodImages100 && i2 < mybest.Length)
 				{
 					boolMatched = false;
 					for (int i = 0; i < intGoodImages100; i++)
@@ -442,7 +442,7 @@ namespace belmedex
 				int counterOfGoodImages = 0;
 				bool boolMatched = false;
 				int i2 = 0;
-				while (counterOfGoodImages < intGoodImages100)
+				while (counterOfGoodImages < intGoodImages100 && i2 < mybest.Length)
 				{
 					boolMatched = false;
 					for (int i = 0; i < intGoodImages100; i++)

@@ -59,18 +59,18 @@ namespace belmedex
 
         public void Run(ThreadHandler handler)
         {
-            // Always starts 10 dedicated threads and passes 10 as the count, whatever ThreadCount
-            // holds. It returns only after every thread has joined.
-            Thread[] threads = new Thread[10];
-            for(int i = 0; i < 10; i++)
+            // Starts ThreadCount dedicated threads and passes ThreadCount as the count. It returns
+            // only after every thread has joined.
+            Thread[] threads = new Thread[threadCount];
+            for(int i = 0; i < threadCount; i++)
             {
                 threads[i] = new Thread(delegate(object tn)
                 {
-                    handler((int)tn, 10);
+                    handler((int)tn, threadCount);
                 });
                 threads[i].Start(i);
             }
-            for(int i = 0; i < 10; i++)
+            for(int i = 0; i < threadCount; i++)
             {
                 threads[i].Join();
             }

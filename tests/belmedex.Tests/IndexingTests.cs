@@ -70,14 +70,16 @@ namespace belmedex.Tests
                 g.FillRectangle(Brushes.Red, 0, 0, 100, 100);
                 g.FillRectangle(new SolidBrush(Color.FromArgb(0, 0, 255)), 200, 0, 100, 100);
                 g.FillRectangle(new SolidBrush(Color.FromArgb(0, 255, 0)), 100, 100, 100, 100);
+                g.FillRectangle(Brushes.Black, 0, 100, 100, 100);
 
                 CARCIElement c = new CARCIElement(b, new QueueElement(), "00");
 
                 // sRGB to Lab (D65), truncated: red 53.2/80.1/67.2, white 100/0/0, blue
-                // 32.3/79.2/-107.9, green 87.7/-86.2/83.2.
+                // 32.3/79.2/-107.9, black 0/0/0, green 87.7/-86.2/83.2.
                 Assert.Equal(new short[] { 53, 80, 67 }, new[] { c.L1, c.A1, c.B1 });
                 Assert.Equal(new short[] { 100, 0, 0 }, new[] { c.L2, c.A2, c.B2 });
                 Assert.Equal(new short[] { 32, 79, -107 }, new[] { c.L3, c.A3, c.B3 });
+                Assert.Equal(new short[] { 0, 0, 0 }, new[] { c.L4, c.A4, c.B4 });
                 Assert.Equal(new short[] { 87, -86, 83 }, new[] { c.L5, c.A5, c.B5 });
                 Assert.Equal(ENUM_ORIENTATION.Horizontal, c.OrientationCurrent);
             }

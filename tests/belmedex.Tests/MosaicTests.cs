@@ -127,6 +127,22 @@ namespace belmedex.Tests
         }
 
         [Fact]
+        public void FewerThanAHundredPicturesGiveEachOfThemAsAnAlternative()
+        {
+            MasterImage source = new MasterImage(new Bitmap(12, 12), null);
+            ArrayList portraits = new ArrayList();
+            for (short i = 1; i <= 3; i++)
+            {
+                portraits.Add(new CellImage("p" + i + ".jpg", i, 200, 300, i, i, i, i, i, i, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
+                    i, 0, "md5-" + i, ENUM_ORIENTATION.Vertical, ENUM_ORIENTATION.Vertical, 0, 0, 0, 0, 0));
+            }
+
+            source.GetArrayOfGoodImages(2, 2, 2, portraits, new ArrayList(), null);
+
+            Assert.Equal(new[] { 1, 2, 3, -1 }, new[] { source.goodImages[0].id, source.goodImages[1].id, source.goodImages[2].id, source.goodImages[3].id });
+        }
+
+        [Fact]
         public void TurnedPictureShowsTheTurnedLabValues()
         {
             MainForm form = Start();
