@@ -248,7 +248,7 @@ namespace belmedex
                         {
                             for (int i = 0; i < intNumberOfVariantImages; i++)
                             {
-                                if (y > (i * (cisize_h + 2) + 2) & y < (i * (cisize_h + 2) + 2 + cisize_h) & x > 2 & x < (cisize_w + 2))
+                                if (y > (i * (cisize_h + 2) + 2) & y < (i * (cisize_h + 2) + 2 + cisize_h) & x > 2 & x < (cisize_w + 2) & source.goodImages[i].id != -1)
                                 {
                                     // Index, file name, pik and id are copied together so the cell
                                     // stays consistent with one alternative. The zoomed tile is
@@ -266,7 +266,7 @@ namespace belmedex
                         {
                             for (int i = 0; i < intNumberOfVariantImages; i++)
                             {
-                                if (y > (i * (cisize_h + 2) + 2) & y < (i * (cisize_h + 2) + 2 + cisize_h) & x > 2 & x < (cisize_w + 2))
+                                if (y > (i * (cisize_h + 2) + 2) & y < (i * (cisize_h + 2) + 2 + cisize_h) & x > 2 & x < (cisize_w + 2) & source.goodImages[i].id != -1)
                                 {
                                     OutputImages[numberOfSelectedImage].NumberOfGoodImage = i;
                                     OutputImages[numberOfSelectedImage].fullname = source.goodImages[i].fullname;
@@ -379,10 +379,11 @@ namespace belmedex
                          // Walks the ranked candidates from best to worst. The candidate's id, MD5
                          // and rejected flag are written into cell j before GetPermission runs,
                          // because that check reads them from OutputImages. k is incremented after
-                         // the check, so the accepted candidate is k - 1.
+                         // the check, so the accepted candidate is k - 1. When every filled slot is
+                         // refused, the last one tried is kept.
                          int k = 0;
                          int availability = 0;
-                         while (availability == 0)
+                         while (availability == 0 && k < source.goodImages.Length && source.goodImages[k].id != -1)
                          {
                              OutputImages[j].id = source.goodImages[k].id;
                              OutputImages[j].pikofoutputimage.MD5 = source.goodImages[k].CurrentCellImage.MD5;

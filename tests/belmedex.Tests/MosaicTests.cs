@@ -12,16 +12,15 @@ namespace belmedex.Tests
     public class MosaicTests
     {
         /// <summary>
-        /// Indexes 120 pictures of assorted colours, a third of them reddish, loads a master picture
-        /// that is red on its left half and blue on its right half, and creates the mosaic with
-        /// the Create button.
+        /// Indexes 120 pictures (or the number given) of assorted colours, a third of them reddish,
+        /// and loads a master picture that is red on its left half and blue on its right half.
         /// </summary>
-        internal static MainForm CreateMosaic()
+        internal static MainForm IndexAndLoadMaster(int pictures = 120)
         {
             MainForm form = Start();
             string folder = NewFolder();
             Random random = new Random(7);
-            for (int i = 0; i < 120; i++)
+            for (int i = 0; i < pictures; i++)
             {
                 Color c = i % 3 == 0
                     ? Color.FromArgb(180 + random.Next(75), random.Next(60), random.Next(60))
@@ -40,6 +39,15 @@ namespace belmedex.Tests
             form.MainImage = master;
             form.initImage();
             Field<NumericUpDown>(form, "numericUpDown1").Value = 100;
+            return form;
+        }
+
+        /// <summary>
+        /// Creates the mosaic of IndexAndLoadMaster with the Create button.
+        /// </summary>
+        internal static MainForm CreateMosaic()
+        {
+            MainForm form = IndexAndLoadMaster();
             form.intSelectedTabPage = 3;
             form.ChackTabPages();
             Field<Button>(form, "button8").PerformClick();
@@ -133,19 +141,29 @@ namespace belmedex.Tests
         }
 
         [Fact]
-        public void FewerThanAHundredPicturesGiveEachOfThemAsAnAlternative()
+        public void FewerThanAHundredPicturesStillFillEveryTile()
         {
-            MasterImage source = new MasterImage(new Bitmap(12, 12), null);
-            ArrayList portraits = new ArrayList();
-            for (short i = 1; i <= 3; i++)
+            MainForm form = IndexAndLoadMaster(12);
+            form.methodCreationOfMosaic(0);
+            OutputImage[] tiles = Field<OutputImage[]>(form, "OutputImages");
+            MasterImage source = Field<MasterImage>(form, "source");
+
+            Assert.Equal(-1, source.goodImages[12].id);
+            for (int i = 0; i < source.numberOfImages; i++)
             {
-                portraits.Add(new CellImage("p" + i + ".jpg", i, 200, 300, i, i, i, i, i, i, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0,
-                    i, 0, "md5-" + i, ENUM_ORIENTATION.Vertical, ENUM_ORIENTATION.Vertical, 0, 0, 0, 0, 0));
+                Assert.True(File.Exists(tiles[i].pikofoutputimage.fullname));
             }
 
-            source.GetArrayOfGoodImages(2, 2, 2, portraits, new ArrayList(), null);
-
-            Assert.Equal(new[] { 1, 2, 3, -1 }, new[] { source.goodImages[0].id, source.goodImages[1].id, source.goodImages[2].id, source.goodImages[3].id });
+            // A click on an empty row of the alternatives list leaves the selected tile as it is.
+            Panel mosaic = Field<Panel>(form, "panel1_main");
+            int k = 100 / Field<int>(form, "delitelOfOutputZoomedImage");
+            OutputImage tile = tiles[source.numberOfImages / 2];
+            Call(form, "panel1_MouseDown", mosaic, new MouseEventArgs(MouseButtons.Left, 1, tile.X * k + k + mosaic.AutoScrollPosition.X, tile.Y * k + k + mosaic.AutoScrollPosition.Y, 0));
+            CellImage chosen = tile.pikofoutputimage;
+            int height = (int)(source.goodImages[0].CurrentCellImage.GetBitmapWithTrans().Height / 2.5);
+            Call(form, "panel3_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 10, 20 * (height + 2) + 2 + height / 2, 0));
+            Assert.Same(chosen, tile.pikofoutputimage);
+            Close(form);
         }
 
         [Fact]
