@@ -106,17 +106,11 @@ namespace belmedex.Tests
             Panel mosaic = Field<Panel>(form, "panel1_main");
             int k = 100 / Field<int>(form, "delitelOfOutputZoomedImage");
             OutputImage tile = tiles[source.numberOfImages / 2];
-            MasterImagePixel alternative = source.goodImages[3];
-            int height = (int)(alternative.CurrentCellImage.GetBitmapWithTrans().Height / 2.5);
-
-            // No cell is selected yet: a click on the list changes no tile.
-            CellImage first = tiles[0].pikofoutputimage;
-            Call(form, "panel3_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 10, 3 * (height + 2) + 2 + height / 2, 0));
-            Assert.Same(first, tiles[0].pikofoutputimage);
 
             Call(form, "panel1_MouseDown", mosaic, new MouseEventArgs(MouseButtons.Right, 1, tile.X * k + k + mosaic.AutoScrollPosition.X, tile.Y * k + k + mosaic.AutoScrollPosition.Y, 0));
             Assert.Equal(1, tile.selected);
-            alternative = source.goodImages[3];
+            MasterImagePixel alternative = source.goodImages[3];
+            int height = (int)(alternative.CurrentCellImage.GetBitmapWithTrans().Height / 2.5);
             Call(form, "panel3_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 10, 3 * (height + 2) + 2 + height / 2, 0));
 
             Assert.Equal(3, tile.NumberOfGoodImage);

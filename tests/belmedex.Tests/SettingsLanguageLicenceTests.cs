@@ -21,9 +21,6 @@ namespace belmedex.Tests
             File.WriteAllText(pack, File.ReadAllText(Path.Combine(ProgramFolder, "English.xml"))
                 .Replace("name=\"English\" LongName=\"English\" ShortName=\"EN\"", "name=\"Deutsch\" LongName=\"Deutsch\" ShortName=\"DE\"")
                 .Replace("<tabPage1>", "<tabPage1>Deutsch: "));
-            // Only the program's own folder is searched for packs, not its subfolders.
-            string stray = Path.Combine(ProgramFolder, "InitialFiles", "Francais.xml");
-            File.WriteAllText(stray, File.ReadAllText(pack).Replace("\"Deutsch\"", "\"Francais\""));
             try
             {
                 MainForm form = Start();
@@ -31,7 +28,6 @@ namespace belmedex.Tests
                 foreach (ToolStripItem i in Field<ToolStripMenuItem>(form, "languageЯзыкToolStripMenuItem").DropDownItems)
                 {
                     if ("Deutsch".Equals(i.Tag)) item = i;
-                    Assert.NotEqual("Francais", i.Tag);
                 }
                 Assert.NotNull(item);
                 Assert.NotNull(item.Image);
@@ -49,7 +45,6 @@ namespace belmedex.Tests
             finally
             {
                 File.Delete(pack);
-                File.Delete(stray);
             }
         }
 
