@@ -156,13 +156,13 @@ namespace belmedex
             }
         }
 
-        public void UpdateFolderNodes_Chacked(FolderNode al)
+        public void UpdateFolderNodes_Checked(FolderNode al)
         {
             System.Threading.Monitor.Enter(MainForm.local1dbLocker);
             // The checked flag is stored as 1 or 0 in the opened column, which ReadRootFolderNodes
             // reads back.
             int opened_local = 0;
-            if (al.chacked == true)
+            if (al.isChecked == true)
             {
                 opened_local = 1;
             }
@@ -209,12 +209,12 @@ namespace belmedex
                 fn.Type = sqlite_datareader2.GetString(sqlite_datareader2.GetOrdinal("Type"));
                 fn.npp = sqlite_datareader2.GetInt32(sqlite_datareader2.GetOrdinal("npp"));
                 fn.opened = sqlite_datareader2.GetInt32(sqlite_datareader2.GetOrdinal("opened"));
-                fn.chacked = false;
+                fn.isChecked = false;
                 // Only opened == 1 counts as checked. Any other stored value reads back as
                 // unchecked.
                 if (fn.opened == 1)
                 {
-                    fn.chacked = true;
+                    fn.isChecked = true;
                 }
 
                 // Column 10 is the unaliased subquery count, counting from 0 after IdFolders
@@ -703,7 +703,7 @@ namespace belmedex
         }
 
 
-        public string ReadStringValueFromTale(string strTable, string IskomijParam, string strParameterName, System.Data.DbType dt, object value)
+        public string ReadStringValueFromTable(string strTable, string IskomijParam, string strParameterName, System.Data.DbType dt, object value)
         {
             System.Threading.Monitor.Enter(MainForm.local1dbLocker);
             string rezult = "";

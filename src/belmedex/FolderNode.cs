@@ -23,13 +23,13 @@ namespace belmedex
         public string Type;
         public int npp, opened;
 
-        public bool chacked; 
+        public bool isChecked; 
         
         Color colorForeColorGroupNode = Color.FromArgb(40, 40, 80);
         Color colorForeColorNode = Color.FromArgb(60, 60, 70);
         
-        static System.Drawing.Font fontGroupFoldeNode = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-        static System.Drawing.Font fontFoldeNode= new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        static System.Drawing.Font fontGroupFolderNode = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        static System.Drawing.Font fontFolderNode= new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 
 
         #region public FolderNode(FolderNodeTypes fnt)

@@ -122,11 +122,11 @@ namespace belmedex
                 strFileName = "English.xml";
             }
             {
-                InitDictionarie(dict);
+                InitDictionary(dict);
             }
         }
 
-        public void InitDictionarie(Dictionary<string, string> dict)
+        public void InitDictionary(Dictionary<string, string> dict)
         {
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;

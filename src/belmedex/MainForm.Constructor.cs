@@ -30,7 +30,7 @@ namespace belmedex
         /// The list of accepted cell-image extensions, in upper case. checkFile compares them
         /// ignoring case.
         /// </summary>
-        private string[] allSuportedExtensions = new string[] { ".BMP", ".DIB", ".RLE", ".GIF", ".JPG", ".JPEG", ".JPE", ".JIF", ".JFIF", ".THM", ".PNG", ".ICO", ".CUR", ".ANI", ".TIF", ".TIFF", ".XIF", ".APD", ".TGA", ".VDA", ".ICB", ".VST", ".PCX", ".WBM", ".WBMP", ".WMF", ".JP2", ".JPX", ".JPK", ".J2K", ".JPC", ".J2C", ".PGX", ".PBM", ".PGM", ".PPM", ".PNM", ".PFM", ".PAM", ".RAS", ".MNG", ".SKA", ".CR2", ".CRW", ".DCR", ".ERF", ".MRW", ".NEF", ".ORF", ".PEF", ".032", ".MOS", ".FFF", ".CS1", ".BAY", ".SRF", ".SR2", ".RAF", ".RAW", ".DNG", ".X3F", ".KDC", ".MFW", ".MEF", ".ARW" };
+        private string[] allSupportedExtensions = new string[] { ".BMP", ".DIB", ".RLE", ".GIF", ".JPG", ".JPEG", ".JPE", ".JIF", ".JFIF", ".THM", ".PNG", ".ICO", ".CUR", ".ANI", ".TIF", ".TIFF", ".XIF", ".APD", ".TGA", ".VDA", ".ICB", ".VST", ".PCX", ".WBM", ".WBMP", ".WMF", ".JP2", ".JPX", ".JPK", ".J2K", ".JPC", ".J2C", ".PGX", ".PBM", ".PGM", ".PPM", ".PNM", ".PFM", ".PAM", ".RAS", ".MNG", ".SKA", ".CR2", ".CRW", ".DCR", ".ERF", ".MRW", ".NEF", ".ORF", ".PEF", ".032", ".MOS", ".FFF", ".CS1", ".BAY", ".SRF", ".SR2", ".RAF", ".RAW", ".DNG", ".X3F", ".KDC", ".MFW", ".MEF", ".ARW" };
         public string CurrentConfiguration = "VIEW";
         private string strCurrentFullNameOfFileOrDir = "";
         public string strCurrentDirectoryOfEXELocation2 = "";
@@ -98,9 +98,9 @@ namespace belmedex
         public string strForWaiterCurrentFolderNameToAdd = "";
         private int s3 = 300;
         private int s2 = 200;
-        public string strStatusOfCraationOfMosaic = "";
-        public string strStatusOfCraationOfMosaic3 = "";
-        public string FileNmaeToSavePhotomosaic = "";
+        public string strStatusOfCreationOfMosaic = "";
+        public string strStatusOfCreationOfMosaic3 = "";
+        public string FileNameToSavePhotomosaic = "";
         public bool bool_CIvariants_Originals = true;
         public bool bool_CIvariants_Mirror = true;
         public bool bool_CIvariants_R90 = true;
@@ -362,7 +362,7 @@ namespace belmedex
             linkLabel3.Text = "";
             linkLabel1.Text = this.GetPurchaseURLString();
 
-            SetUserInterfaseToRegister();
+            SetUserInterfaceToRegister();
 
             checkBox2.Text = "Pause";
 
@@ -430,7 +430,7 @@ namespace belmedex
             button8.Text = GS("ep_Crteatephotomosaic");
             lZoomInfo.Text = GS("ep_imagepreview");
             InterpolationEnabled.Text = GS("ep_Interpolation");
-            chackBoxShowBoxes.Text = GS("ep_Grid");
+            checkBoxShowBoxes.Text = GS("ep_Grid");
             label5.Text = GS("ep_Cellimages");
             label26.Text = GS("ep_SelectFullSizeInPixels");
             label17.Text = GS("ep_NotifyUnregistered");
@@ -461,7 +461,7 @@ namespace belmedex
             radius = this.colorSlider_quality.Value;
             UpdateLabelWithSize();
             intSelectedTabPage = 1;
-            ChackTabPages();
+            CheckTabPages();
             this.dm_local = new DataModel_Local1();
 
             // When clearAllDbBeforeStart is set, all cataloged images are removed before the
@@ -498,16 +498,16 @@ namespace belmedex
 
         
 
-            SetChackedCellVariants();
-            GetProrortionsForMasterImage();
-            ChackPrevNext();
+            SetCheckedCellVariants();
+            GetProportionsForMasterImage();
+            CheckPrevNext();
             button2.Enabled = false;
             button2.Refresh();
 
             // The total number of source images is the sum of the landscape and portrait cell
             // counts.
             labelNumberOfSourceImages.Text = GS("str_Numberofsourceimages") + " = " + String.Format("{0}", numberOfCellImages2x3 + numberOfCellImages3x2);
-            suorceWasLoadflag = 1;
+            sourceWasLoadedFlag = 1;
             this.panel_preview.Refresh();
             button1.Enabled = true;
             button1.Refresh();
@@ -790,7 +790,7 @@ namespace belmedex
             }
 
             // The filter limits the choice to BMP, JPG, GIF, TIF and PNG, although
-            // allSuportedExtensions lists many more types.
+            // allSupportedExtensions lists many more types.
             openFileDialog1.Filter = GS("str_Imagefiles") + " (*.BMP, *.JPG, *.GIF, *.TIF, *.PNG)| *.bmp;*.jpg;*.gif; *.tif; *.png;|Bitmap " + GS("str_File") + "(*.bmp)|*.bmp|GIF " + GS("str_File") + "(*.gif)|*.gif|JPEG " + GS("str_File") + "(*.jpg)|*.jpg|TIF " + GS("str_File") + "(*.tif)|*.tif|PNG " + GS("str_File") + "(*.png)|*.png";
             openFileDialog1.ShowHelp = true;
             openFileDialog1.ShowHelp = true;

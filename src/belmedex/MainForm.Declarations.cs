@@ -117,7 +117,7 @@ namespace belmedex
         int[,] str;
         int flag = 0;
 
-        int suorceWasLoadflag = 0;
+        int sourceWasLoadedFlag = 0;
 
         int indexOfSourceZoomedImage = 0;
 
@@ -143,7 +143,7 @@ namespace belmedex
 
         ThumbnailFrameLargeSahdow largeframe;
 
-        bool lowThreadIsBisy = false;
+        bool lowThreadIsBusy = false;
 
         bool parametersChanged_MustRedraw = false;
         bool boolIsGoodRenderImageShowed = false;
@@ -190,7 +190,7 @@ namespace belmedex
         public Stack stackForNewAddedFiles = new Stack();
 
         public int int_forstatus_N_stackForNewAddedFiles = 0;
-        public int intCountOfStackForForNewAddedFiles = 1;
+        public int intCountOfStackForNewAddedFiles = 1;
 
         public bool boolIsSlideShowMode = false;
 
@@ -234,7 +234,7 @@ namespace belmedex
         #endregion
 
         public bool boolStartCreationOfMosaic = false;
-        public bool booltartCreationOfMosaicFactoryRunning = false;
+        public bool boolStartCreationOfMosaicFactoryRunning = false;
 
         Thread thread_mainCreation = null;
 
@@ -242,7 +242,7 @@ namespace belmedex
         public bool boolStartSavingOfMosaicFactoryRunning = false;
 
         public bool boolStartCreationOfMosaic3 = false;
-        public bool booltartCreationOfMosaicFactoryRunning3 = false;
+        public bool boolStartCreationOfMosaicFactoryRunning3 = false;
         Thread thread_createCash = null;
 
         public int intCellImagesCnumber = 0;
@@ -315,13 +315,13 @@ namespace belmedex
         private PictureBox pictureBox1;
         private TableLayoutPanel tableLayoutPanel8;
         public ProgressBar progressBar2;
-        private Panel panel3_googImages;
+        private Panel panel3_goodImages;
         private Button bmaxZoom;
         private Label lZoomInfo;
         private Button SrcViewZoomIn;
         private Button SrcViewZoomOut;
         private CheckBox InterpolationEnabled;
-        private CheckBox chackBoxShowBoxes;
+        private CheckBox checkBoxShowBoxes;
         private Panel panel_preview;
         private Button button4;
         private Button button5;
@@ -840,7 +840,7 @@ namespace belmedex
             return localDateTime;
         }
 
-        public string GedStringFromDateTime(DateTime ddd)
+        public string GetStringFromDateTime(DateTime ddd)
         {
             // Produces the EXIF date form "YYYY:MM:DD HH:MM:SS", with colons in the date part. For
             // example, 2009-07-04 08:05:09 becomes "2009:07:04 08:05:09". Keep this form where

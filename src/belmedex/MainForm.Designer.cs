@@ -142,7 +142,7 @@ namespace belmedex
             this.progressBar2 = new System.Windows.Forms.ProgressBar();
             this.tableLayoutPanel19 = new System.Windows.Forms.TableLayoutPanel();
             this.panel1_main = new System.Windows.Forms.Panel();
-            this.panel3_googImages = new System.Windows.Forms.Panel();
+            this.panel3_goodImages = new System.Windows.Forms.Panel();
             this.tableLayoutPanel21 = new System.Windows.Forms.TableLayoutPanel();
             this.lZoomInfo = new System.Windows.Forms.Label();
             this.panel_preview = new System.Windows.Forms.Panel();
@@ -151,7 +151,7 @@ namespace belmedex
             this.SrcViewZoomIn = new System.Windows.Forms.Button();
             this.bmaxZoom = new System.Windows.Forms.Button();
             this.InterpolationEnabled = new System.Windows.Forms.CheckBox();
-            this.chackBoxShowBoxes = new System.Windows.Forms.CheckBox();
+            this.checkBoxShowBoxes = new System.Windows.Forms.CheckBox();
             this.label16 = new System.Windows.Forms.Label();
             this.tableLayoutPanel20 = new System.Windows.Forms.TableLayoutPanel();
             this.button20 = new System.Windows.Forms.Button();
@@ -1217,7 +1217,7 @@ namespace belmedex
             this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 160F));
             this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 260F));
             this.tableLayoutPanel19.Controls.Add(this.panel1_main, 0, 0);
-            this.tableLayoutPanel19.Controls.Add(this.panel3_googImages, 1, 0);
+            this.tableLayoutPanel19.Controls.Add(this.panel3_goodImages, 1, 0);
             this.tableLayoutPanel19.Controls.Add(this.tableLayoutPanel21, 2, 0);
             this.tableLayoutPanel19.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel19.Margin = new System.Windows.Forms.Padding(0);
@@ -1238,16 +1238,16 @@ namespace belmedex
             this.panel1_main.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
             this.panel1_main.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseDown);
             //
-            // panel3_googImages (alternatives for the selected tile)
+            // panel3_goodImages (alternatives for the selected tile)
             //
-            this.panel3_googImages.AutoScroll = true;
-            this.panel3_googImages.BackColor = System.Drawing.Color.White;
-            this.panel3_googImages.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panel3_googImages.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panel3_googImages.Name = "panel3_googImages";
-            this.panel3_googImages.TabIndex = 1;
-            this.panel3_googImages.Paint += new System.Windows.Forms.PaintEventHandler(this.panel3_Paint);
-            this.panel3_googImages.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseDown);
+            this.panel3_goodImages.AutoScroll = true;
+            this.panel3_goodImages.BackColor = System.Drawing.Color.White;
+            this.panel3_goodImages.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panel3_goodImages.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel3_goodImages.Name = "panel3_goodImages";
+            this.panel3_goodImages.TabIndex = 1;
+            this.panel3_goodImages.Paint += new System.Windows.Forms.PaintEventHandler(this.panel3_Paint);
+            this.panel3_goodImages.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel3_MouseDown);
             //
             // tableLayoutPanel21: master picture preview and its zoom
             //
@@ -1257,7 +1257,7 @@ namespace belmedex
             this.tableLayoutPanel21.Controls.Add(this.panel_preview, 0, 1);
             this.tableLayoutPanel21.Controls.Add(this.tableLayoutPanel22, 0, 2);
             this.tableLayoutPanel21.Controls.Add(this.InterpolationEnabled, 0, 3);
-            this.tableLayoutPanel21.Controls.Add(this.chackBoxShowBoxes, 0, 4);
+            this.tableLayoutPanel21.Controls.Add(this.checkBoxShowBoxes, 0, 4);
             this.tableLayoutPanel21.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel21.Margin = new System.Windows.Forms.Padding(0);
             this.tableLayoutPanel21.Name = "tableLayoutPanel21";
@@ -1334,16 +1334,16 @@ namespace belmedex
             this.InterpolationEnabled.UseVisualStyleBackColor = true;
             this.InterpolationEnabled.Click += new System.EventHandler(this.InterpolationEnabled_Click);
             //
-            // chackBoxShowBoxes (grid of the tiles)
+            // checkBoxShowBoxes (grid of the tiles)
             //
-            this.chackBoxShowBoxes.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            this.chackBoxShowBoxes.AutoSize = true;
-            this.chackBoxShowBoxes.Checked = true;
-            this.chackBoxShowBoxes.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.chackBoxShowBoxes.Name = "chackBoxShowBoxes";
-            this.chackBoxShowBoxes.TabIndex = 4;
-            this.chackBoxShowBoxes.UseVisualStyleBackColor = true;
-            this.chackBoxShowBoxes.Click += new System.EventHandler(this.chackBoxShowBoxes_Click);
+            this.checkBoxShowBoxes.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.checkBoxShowBoxes.AutoSize = true;
+            this.checkBoxShowBoxes.Checked = true;
+            this.checkBoxShowBoxes.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.checkBoxShowBoxes.Name = "checkBoxShowBoxes";
+            this.checkBoxShowBoxes.TabIndex = 4;
+            this.checkBoxShowBoxes.UseVisualStyleBackColor = true;
+            this.checkBoxShowBoxes.Click += new System.EventHandler(this.checkBoxShowBoxes_Click);
             //
             // label16 (note of page 4, then the path of the selected tile's picture)
             //

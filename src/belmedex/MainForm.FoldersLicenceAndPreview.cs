@@ -115,7 +115,7 @@ namespace belmedex
 		/// <summary>
 		/// In order to show registration in another form
 		/// </summary>
-		public void SetUserInterfaseToRegister()
+		public void SetUserInterfaceToRegister()
 		{
 			// The notice and the purchase link are shown only when unregistered, and saving is
 			// enabled only when registered.
@@ -332,15 +332,15 @@ namespace belmedex
 			imgWorkedImage = Instance.GetResizedImage_EasyMethod(im,drawingBoard1.Width, drawingBoard1.Height, ENUM_SPEED_MODES.BESTQUALITYANDSLOW);
 			
 			UpdateCurrentWorkedImage(ENUM_SPEED_MODES.FAST);
-			// The flags are set only after the image is in place, so ChackPrevNext sees the master
+			// The flags are set only after the image is in place, so CheckPrevNext sees the master
 			// as loaded and no mosaic yet.
 			boolFirstTime = false;
 			timer1.Enabled = true;
 			timer1.Start();
 			is1MasterImageLoaded = true;
 			is3MosaicCreated = false;
-			ChackPrevNext();
-			GetProrortionsForMasterImage();
+			CheckPrevNext();
+			GetProportionsForMasterImage();
 		}
 
 		/// <summary>
@@ -462,13 +462,13 @@ namespace belmedex
 			if (quality == ENUM_SPEED_MODES.FAST)
 			{
 				// FAST and the slow mode both show the same cached scaled image. NORMAL, and the
-				// slow mode while lowThreadIsBisy is true, leave the 1x1 placeholder on the board.
+				// slow mode while lowThreadIsBusy is true, leave the 1x1 placeholder on the board.
 				im = imgWorkedImage;//small (quality)
 			}
 			else if (quality == ENUM_SPEED_MODES.BESTQUALITYANDSLOW)
 			{
 				//в случае, если не сейчас идет рисование, можно делать максимальное качество
-				if (lowThreadIsBisy == false)
+				if (lowThreadIsBusy == false)
 				{
 					im = imgWorkedImage;//big (quality)
 				}

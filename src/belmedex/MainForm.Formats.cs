@@ -199,7 +199,7 @@ namespace belmedex {
 		/// <summary>
 		/// A value paired with its display name.
 		/// </summary>
-		public struct SutterSpeedValueItem
+		public struct ShutterSpeedValueItem
 		{
 			public double value;
 			public String name;

@@ -215,10 +215,10 @@ public void FillListOfFolders()
     for(int i= 0; i<this.Folders.Count; i++)
     {
       FolderNode f = (FolderNode)this.Folders[i];
-      checkedListBox1.Items.Add((FolderNode)this.Folders[i], f.chacked);
+      checkedListBox1.Items.Add((FolderNode)this.Folders[i], f.isChecked);
     }
     this.ShowNumberOfSelectedOriginals();
-    this.ChackPrevNext();
+    this.CheckPrevNext();
   }
   // Reached whenever Instance and dm_local are set, even if no folders were read.
   button2.Enabled = false; 
@@ -245,7 +245,7 @@ The function is called if:
   if(QueueElementsArrayList.Count > 0) 
   {
     this.int_forstatus_N_stackForNewAddedFiles = 1;
-    this.ChackPrevNext();    
+    this.CheckPrevNext();    
   }
   QueueElementsArrayList.Clear();
 }
@@ -258,7 +258,7 @@ The function is called if:
 */
 {   
   ArrayList arrl = new ArrayList(); 
-  arrl = GetAllFilesFromFolder(folderName, allSuportedExtensions, IsAddSubfolders);
+  arrl = GetAllFilesFromFolder(folderName, allSupportedExtensions, IsAddSubfolders);
   // Every supported file in the folder, and in its subfolders when IsAddSubfolders is set, goes
   // into the queue table under the folder's id before processing starts.
   Instance.dm_local.InsertIdFoldersAndFilesToQueue(arrl, fn.IdFolders);
@@ -278,7 +278,7 @@ The function is called if:
   for(int i= 0; i < checkedListBox1.Items.Count; i++) 
   {
     FolderNode f = (FolderNode)checkedListBox1.Items[i];
-    if(f.chacked)
+    if(f.isChecked)
     {
       intnumberOfSelectedOriginals += f.NumberOfImages ;
     }
@@ -311,7 +311,7 @@ public string  GetIdsOfSelectedFolders()
   for (int i=0; i<checkedListBox1.Items.Count; i++) 
   {
     FolderNode f = (FolderNode)checkedListBox1.Items[i];
-    if (f.chacked) 
+    if (f.isChecked) 
     {
       ids += ", " + f.IdFolders.ToString();
     }
@@ -324,16 +324,16 @@ public string  GetIdsOfSelectedFolders()
 private void checkedListBox1_ItemCheck_1(object sender, ItemCheckEventArgs e)
 {
   FolderNode f = (FolderNode)checkedListBox1.Items[e.Index];
-  f.chacked = false;
+  f.isChecked = false;
   // ItemCheck fires before the item's check state changes, so only e.NewValue holds the new state.
   if(e.NewValue == CheckState.Checked)
   {
-    f.chacked = true;
+    f.isChecked = true;
   }
   // The new state is saved before the count is recalculated from the items' flags.
-  Instance.dm_local.UpdateFolderNodes_Chacked(f); 
+  Instance.dm_local.UpdateFolderNodes_Checked(f); 
   ShowNumberOfSelectedOriginals();
-  ChackPrevNext();
+  CheckPrevNext();
 }
 
 //=======================================================START=========================================================
@@ -350,7 +350,7 @@ public void PutArrayListWithNewFilesToStackFactory(ArrayList arraylistwithnewFil
     // Pushing makes the last queue element the first one processed.
     stackForNewAddedFiles.Push((QueueElement)arraylistwithnewFiles[i]);
   }
-  intCountOfStackForForNewAddedFiles = stackForNewAddedFiles.Count;
+  intCountOfStackForNewAddedFiles = stackForNewAddedFiles.Count;
 }
 
 //-------------------------------------------- START Timer2_NEW ----------------------------------------
@@ -423,7 +423,7 @@ private void timer2_Tick(object sender, EventArgs e)
   if(this.bool_Is4ThreadsFinishFlag) 
   { 
     this.bool_Is4ThreadsFinishFlag = false;
-    this.ChackPrevNext();
+    this.CheckPrevNext();
     this.FillListOfFolders();
   }
 }

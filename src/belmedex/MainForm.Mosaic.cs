@@ -75,7 +75,7 @@ namespace belmedex
                         if (flag == 1 && iSelectedImage != 0 && numberOfSelectedImage >= 0)
                         {
                                 source.GetArrayOfGoodImages(OutputImages[numberOfSelectedImage].X, OutputImages[numberOfSelectedImage].Y, OutputImages[numberOfSelectedImage].type, cellImages_2x3, cellImages_3x2, progressBar1);
-                                panel3_googImages.Refresh();
+                                panel3_goodImages.Refresh();
                         }
                     break;
                     case MouseButtons.None: break;
@@ -122,13 +122,13 @@ namespace belmedex
                         // Sets the scroll extent to the height of the whole list, so the panel
                         // scrolls through all intNumberOfVariantImages rows.
                         Size ss = new Size(cisize_w + 4, intNumberOfVariantImages * (4 + cisize_h));
-                        panel3_googImages.AutoScrollMargin = ss;
-                        panel3_googImages.AutoScrollMinSize = ss;
+                        panel3_goodImages.AutoScrollMargin = ss;
+                        panel3_goodImages.AutoScrollMinSize = ss;
 
                         for (int i = 0; i < intNumberOfVariantImages; i++)
                         {
-                            int x = 2 + panel3_googImages.AutoScrollPosition.X;
-                            int y = 2 + panel3_googImages.AutoScrollPosition.Y + i*(cisize_h + 2);
+                            int x = 2 + panel3_goodImages.AutoScrollPosition.X;
+                            int y = 2 + panel3_goodImages.AutoScrollPosition.Y + i*(cisize_h + 2);
 
                            
 
@@ -136,7 +136,7 @@ namespace belmedex
                             // Only rows that overlap the visible band are decoded and drawn. This
                             // keeps painting cost tied to the panel height rather than the list
                             // length.
-                            if ((((i+1) * (cisize_h + 2)) >= -panel3_googImages.AutoScrollPosition.Y) && ((2 + i * (cisize_h + 2)) <= (-panel3_googImages.AutoScrollPosition.Y + panel3_googImages.Height)))
+                            if ((((i+1) * (cisize_h + 2)) >= -panel3_goodImages.AutoScrollPosition.Y) && ((2 + i * (cisize_h + 2)) <= (-panel3_goodImages.AutoScrollPosition.Y + panel3_goodImages.Height)))
                             {
                                 Bitmap bm1 = source.goodImages[i].CurrentCellImage.GetBitmapWithTrans();
 
@@ -178,16 +178,16 @@ namespace belmedex
 
 
                         Size ss = new Size(cisize_w + 4, intNumberOfVariantImages * (4 + cisize_h));
-                        panel3_googImages.AutoScrollMargin = ss;
-                        panel3_googImages.AutoScrollMinSize = ss;
+                        panel3_goodImages.AutoScrollMargin = ss;
+                        panel3_goodImages.AutoScrollMinSize = ss;
 
 
                         for (int i = 0; i < intNumberOfVariantImages; i++)
                         {
-                            int x = 2 + panel3_googImages.AutoScrollPosition.X;
-                            int y = 2 + panel3_googImages.AutoScrollPosition.Y + i*(2 + cisize_h);
+                            int x = 2 + panel3_goodImages.AutoScrollPosition.X;
+                            int y = 2 + panel3_goodImages.AutoScrollPosition.Y + i*(2 + cisize_h);
 
-                            if ((((i+1) * (cisize_h + 2)) >= -panel3_googImages.AutoScrollPosition.Y) && ((2 + i * (cisize_h + 2)) <= (-panel3_googImages.AutoScrollPosition.Y + panel3_googImages.Height)))
+                            if ((((i+1) * (cisize_h + 2)) >= -panel3_goodImages.AutoScrollPosition.Y) && ((2 + i * (cisize_h + 2)) <= (-panel3_goodImages.AutoScrollPosition.Y + panel3_goodImages.Height)))
                             {
                                 Bitmap bm1 = source.goodImages[i].CurrentCellImage.GetBitmapWithTrans();
 
@@ -235,8 +235,8 @@ namespace belmedex
                 int cisize_w = (int)(cifullsize_w / p3delitel);
                 int cisize_h = (int)(cifullsize_h / p3delitel);
 
-                int x = (int)(e.X - panel3_googImages.AutoScrollPosition.X);
-                int y = (int)(e.Y - panel3_googImages.AutoScrollPosition.Y);
+                int x = (int)(e.X - panel3_goodImages.AutoScrollPosition.X);
+                int y = (int)(e.Y - panel3_goodImages.AutoScrollPosition.Y);
                 if (numberOfSelectedImage >= 0 && OutputImages[numberOfSelectedImage].selected == 1)
                 {
                     // Left and right buttons both pick an alternative, for a selected cell only.
@@ -278,7 +278,7 @@ namespace belmedex
                             }
                         }
                         {
-                            panel3_googImages.Refresh();
+                            panel3_goodImages.Refresh();
                         }
                     }
                     panel1_main.Refresh();
@@ -309,7 +309,7 @@ namespace belmedex
         public void methodCreationOfMosaic(object objNewFileToAdd)
         {
             #region create resized master image from Original in memory
-                   strStatusOfCraationOfMosaic = GS("str_Step1");
+                   strStatusOfCreationOfMosaic = GS("str_Step1");
                    progressbarCreation_max = 1;
                    progressbarCreation_current = 0;
                    ReCreateResizedSourceImage();
@@ -317,7 +317,7 @@ namespace belmedex
             
 
                #region create cash index of cell images in memory
-                     strStatusOfCraationOfMosaic = GS("str_Step2");            
+                     strStatusOfCreationOfMosaic = GS("str_Step2");            
                      progressbarCreation_max = 1;
                      progressbarCreation_current = 0;
                      LoadIndexFile();
@@ -326,7 +326,7 @@ namespace belmedex
 
              #region split source image on small blocks and create array for mosaic
 
-                     strStatusOfCraationOfMosaic = GS("str_Step3");
+                     strStatusOfCreationOfMosaic = GS("str_Step3");
 
                      progressbarCreation_max = 1;
                      progressbarCreation_current = 0;
@@ -353,7 +353,7 @@ namespace belmedex
                  if (flag == 1)
                  {
 
-                     strStatusOfCraationOfMosaic = GS("str_Step4");
+                     strStatusOfCreationOfMosaic = GS("str_Step4");
                      progressbarCreation_max = source.numberOfImages;
                      progressbarCreation_current = 0;
 
@@ -403,7 +403,7 @@ namespace belmedex
                  }
                     #endregion
              // Clearing this lets updateinfo enable the build button again.
-             booltartCreationOfMosaicFactoryRunning = false;
+             boolStartCreationOfMosaicFactoryRunning = false;
         }
 
         #region Create hight quality small Master Image
@@ -440,14 +440,14 @@ namespace belmedex
 
             // The proportions are computed here on the UI thread, because the worker reads
             // intResizedMasterImageProportions_w and _h.
-            GetProrortionsForMasterImage();
+            GetProportionsForMasterImage();
             ShowNumberOfSelectedOriginals();
 
                                
-             if (!(booltartCreationOfMosaicFactoryRunning))
+             if (!(boolStartCreationOfMosaicFactoryRunning))
              {
-                 booltartCreationOfMosaicFactoryRunning = true;
-                 ChackPrevNext();
+                 boolStartCreationOfMosaicFactoryRunning = true;
+                 CheckPrevNext();
                  button8.Enabled = false;
                  thread_mainCreation = new Thread(methodCreationOfMosaic);
                  // A background thread does not keep the process alive on exit. Lowest priority
@@ -466,7 +466,7 @@ namespace belmedex
         /// </summary>
         public void methodSavingOfMosaic(object objNewFileToAdd)
         {
-            if (FileNmaeToSavePhotomosaic != "")
+            if (FileNameToSavePhotomosaic != "")
             {
                 progressbarSaving_max = source.numberOfImages;
 
@@ -570,10 +570,10 @@ namespace belmedex
         /// </summary>
         private void CreateZoomedImages(int tds)
         {
-            if (!booltartCreationOfMosaicFactoryRunning3)
+            if (!boolStartCreationOfMosaicFactoryRunning3)
             {
 
-                booltartCreationOfMosaicFactoryRunning3 = true;
+                boolStartCreationOfMosaicFactoryRunning3 = true;
                 thread_createCash = new Thread(methodCreationOfMosaic3);
                 thread_createCash.IsBackground = true;
                 thread_createCash.Priority = ThreadPriority.Lowest;
@@ -599,7 +599,7 @@ namespace belmedex
                 }
             }
 
-            booltartCreationOfMosaicFactoryRunning3 = false;
+            boolStartCreationOfMosaicFactoryRunning3 = false;
         }
 
         #endregion
@@ -610,7 +610,7 @@ namespace belmedex
         /// </summary>
         private void OutputViewZoom_Click(object sender, EventArgs e)
         {
-            strStatusOfCraationOfMosaic3 = GS("str_Createpreviewelements");
+            strStatusOfCreationOfMosaic3 = GS("str_Createpreviewelements");
                 string s = (sender as Button).Tag.ToString();
 
                 switch (s)
@@ -777,7 +777,7 @@ namespace belmedex
             panel_preview.Refresh();
         }
 
-        private void chackBoxShowBoxes_Click(object sender, EventArgs e)
+        private void checkBoxShowBoxes_Click(object sender, EventArgs e)
         {
             panel_preview.Refresh();
         }
@@ -787,7 +787,7 @@ namespace belmedex
             // At least one cell variant must stay checked. Clearing the last one turns Originals
             // back on.
             if (!(checkBox3.Checked) & !(checkBox4.Checked) & !(checkBox5.Checked) & !(checkBox6.Checked) & !(checkBox7.Checked)) { checkBox3.Checked = true; }
-            GetChackedCellVariants();
+            GetCheckedCellVariants();
             updateinfo();
         }
 
@@ -802,7 +802,7 @@ namespace belmedex
             label_sizeOfBaseCellImages.Text = intCellImagesCnumber.ToString();
             if (intCellImagesCnumber >= max150)
             {
-                if (booltartCreationOfMosaicFactoryRunning)
+                if (boolStartCreationOfMosaicFactoryRunning)
                 {
                     button8.Enabled = false;
                 }
@@ -818,7 +818,7 @@ namespace belmedex
 
         }
 
-        public void SetChackedCellVariants()
+        public void SetCheckedCellVariants()
         {
 
             checkBox3.Checked = bool_CIvariants_Originals;
@@ -830,7 +830,7 @@ namespace belmedex
             updateinfo();
         }
 
-        public void GetChackedCellVariants()
+        public void GetCheckedCellVariants()
         {
             bool_CIvariants_Originals = checkBox3.Checked;
             bool_CIvariants_Mirror = checkBox4.Checked;
@@ -844,7 +844,7 @@ namespace belmedex
         /// (2×3 or 3×2). For example, 1000 cells at aspect 1.5 gives h = √4000 ≈ 63.2 → 63 and w ≈
         /// 94.9 → 94, both truncated. The cell count is also saved to the ini file.
         /// </summary>
-        public void GetProrortionsForMasterImage()
+        public void GetProportionsForMasterImage()
         {
             intMasterImageSizeInCells = (int)numericUpDown1.Value;
             if (MainImage != null)
@@ -863,7 +863,7 @@ namespace belmedex
 
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
         {
-            GetProrortionsForMasterImage();
+            GetProportionsForMasterImage();
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -986,7 +986,7 @@ namespace belmedex
                         {
 
                         }
-                        FileNmaeToSavePhotomosaic = snik;
+                        FileNameToSavePhotomosaic = snik;
                         bSave.Enabled = false;
                         {
                             // Only one save runs at a time. The worker clears the flag when it
@@ -994,7 +994,7 @@ namespace belmedex
                             if (!(boolStartSavingOfMosaicFactoryRunning))
                             {
                                         boolStartSavingOfMosaicFactoryRunning = true;
-                                        ChackPrevNext();
+                                        CheckPrevNext();
                                         button21.Enabled = false;
                                         thread_SavePhotomosaic = new Thread(methodSavingOfMosaic);
                                         thread_SavePhotomosaic.IsBackground = true;
@@ -1054,7 +1054,7 @@ namespace belmedex
                     intSelectedTabPage = 4;
                     break;
             }
-            ChackTabPages();
+            CheckTabPages();
         }
 
         /// <summary>
@@ -1062,9 +1062,9 @@ namespace belmedex
         /// least max150 selected photos (page 2), a created mosaic (pages 3 and 4). While a mosaic
         /// is created or saved, no page button is enabled.
         /// </summary>
-        public void ChackPrevNext()
+        public void CheckPrevNext()
         {
-            bool busy = booltartCreationOfMosaicFactoryRunning || boolStartSavingOfMosaicFactoryRunning;
+            bool busy = boolStartCreationOfMosaicFactoryRunning || boolStartSavingOfMosaicFactoryRunning;
             foreach (Button b in new Button[] { button13, button14, button15, button16, button17, button18, button19, button20, button21 })
             {
                 string tag = Convert.ToString(b.Tag);
@@ -1080,7 +1080,7 @@ namespace belmedex
         /// Puts pages 1 to intSelectedTabPage back into tabControl1, in order, and selects
         /// intSelectedTabPage.
         /// </summary>
-        public void ChackTabPages()
+        public void CheckTabPages()
         {
             TabPage[] pages = { tabPage1, tabPage2, tabPage3, tabPage4, tabPage5 };
             for (int i = 0; i < intSelectedTabPage; i++)

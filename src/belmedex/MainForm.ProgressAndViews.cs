@@ -197,15 +197,15 @@ namespace belmedex
 			if (bool_firstStart)
 			{
 				//Reading database progress bar
-				int count = Instance.intCountOfStackForForNewAddedFiles - Instance.stackForNewAddedFiles.Count;
-				label4.Text = Instance.GS("dlg_waiter_Readingfile") + " " + count.ToString() + " " + Instance.GS("other_of") + " " + Instance.intCountOfStackForForNewAddedFiles.ToString();
+				int count = Instance.intCountOfStackForNewAddedFiles - Instance.stackForNewAddedFiles.Count;
+				label4.Text = Instance.GS("dlg_waiter_Readingfile") + " " + count.ToString() + " " + Instance.GS("other_of") + " " + Instance.intCountOfStackForNewAddedFiles.ToString();
 				// Maximum is set before Value because a Value above Maximum throws
 				// ArgumentOutOfRangeException.
-				progressBar1.Maximum = Instance.intCountOfStackForForNewAddedFiles;
+				progressBar1.Maximum = Instance.intCountOfStackForNewAddedFiles;
 				progressBar1.Value = count;
 				label_FileName.Text = Instance.GS("dlg_waiter_from") + " " + Instance.strForWaiterCurrentFileNameToAdd;
 
-				toolStripStatusLabel_NumberOfImages.Text = GS("str_AddingOfFile") + " " + strForWaiterCurrentFileNameToAdd + " " + GS("str_ToTheProgremDatabase") + " (" + count.ToString() + "/" + intCountOfStackForForNewAddedFiles.ToString() + ")";
+				toolStripStatusLabel_NumberOfImages.Text = GS("str_AddingOfFile") + " " + strForWaiterCurrentFileNameToAdd + " " + GS("str_ToTheProgremDatabase") + " (" + count.ToString() + "/" + intCountOfStackForNewAddedFiles.ToString() + ")";
 
 				if (Instance.int_forstatus_N_stackForNewAddedFiles == 0)
 				{
@@ -213,7 +213,7 @@ namespace belmedex
 				}
 			}
 
-			if (!bool_firstStart2 && Instance.booltartCreationOfMosaicFactoryRunning)
+			if (!bool_firstStart2 && Instance.boolStartCreationOfMosaicFactoryRunning)
 			{
 				//Creating Mosaic 1 and 2
 				toolStripStatusLabel_NumberOfImages.Text = "";
@@ -224,39 +224,39 @@ namespace belmedex
 				progressBar_CreationOfMosaic.Value = 0;
 				progressBar_CreationOfMosaic.Visible = true;
 				label_creationOfMosaicStatus.Visible = true;
-				label_creationOfMosaicStatus.Text = strStatusOfCraationOfMosaic;
+				label_creationOfMosaicStatus.Text = strStatusOfCreationOfMosaic;
 			}
 			if (bool_firstStart2)
 			{
 				// Maximum before Value here too, for the same reason.
 				progressBar_CreationOfMosaic.Maximum = progressbarCreation_max;
 				progressBar_CreationOfMosaic.Value = progressbarCreation_current;
-				label_creationOfMosaicStatus.Text = strStatusOfCraationOfMosaic + " (" + progressbarCreation_current.ToString() + "/" + progressbarCreation_max.ToString() + ")";
-				toolStripStatusLabel_NumberOfImages.Text = strStatusOfCraationOfMosaic + " (" + progressbarCreation_current.ToString() + "/" + progressbarCreation_max.ToString() + ")";
+				label_creationOfMosaicStatus.Text = strStatusOfCreationOfMosaic + " (" + progressbarCreation_current.ToString() + "/" + progressbarCreation_max.ToString() + ")";
+				toolStripStatusLabel_NumberOfImages.Text = strStatusOfCreationOfMosaic + " (" + progressbarCreation_current.ToString() + "/" + progressbarCreation_max.ToString() + ")";
 
-				if (!Instance.booltartCreationOfMosaicFactoryRunning)
+				if (!Instance.boolStartCreationOfMosaicFactoryRunning)
 				{
 					ImportIsCompleted2();
 				}
 			}
 
-			if (!bool_firstStart3 && Instance.booltartCreationOfMosaicFactoryRunning3)
+			if (!bool_firstStart3 && Instance.boolStartCreationOfMosaicFactoryRunning3)
 			{
 				label_createCashesStatus.Visible = true;
 				progressBar2.Visible = true;
 				bool_firstStart3 = true;
 				progressBar2.Value = 0;
 				progressBar2.Visible = true;
-				label_createCashesStatus.Text = strStatusOfCraationOfMosaic3;
+				label_createCashesStatus.Text = strStatusOfCreationOfMosaic3;
 			}
 			if (bool_firstStart3)
 			{
 				progressBar2.Maximum = progressbarCreation_max3;
 				progressBar2.Value = progressbarCreation_current3;
-				label_createCashesStatus.Text = strStatusOfCraationOfMosaic3 + " (" + progressbarCreation_current3.ToString() + "/" + progressbarCreation_max3.ToString() + ")";
-				toolStripStatusLabel_NumberOfImages.Text = strStatusOfCraationOfMosaic3 + " (" + progressbarCreation_current3.ToString() + "/" + progressbarCreation_max3.ToString() + ")";
+				label_createCashesStatus.Text = strStatusOfCreationOfMosaic3 + " (" + progressbarCreation_current3.ToString() + "/" + progressbarCreation_max3.ToString() + ")";
+				toolStripStatusLabel_NumberOfImages.Text = strStatusOfCreationOfMosaic3 + " (" + progressbarCreation_current3.ToString() + "/" + progressbarCreation_max3.ToString() + ")";
 
-				if (!Instance.booltartCreationOfMosaicFactoryRunning3)
+				if (!Instance.boolStartCreationOfMosaicFactoryRunning3)
 				{
 					ImportIsCompleted3();
 				}
@@ -289,7 +289,7 @@ namespace belmedex
 
 
 		/// <summary>
-		/// panel1_Paint draws nothing while booltartCreationOfMosaicFactoryRunning3 is set, so the
+		/// panel1_Paint draws nothing while boolStartCreationOfMosaicFactoryRunning3 is set, so the
 		/// main panel is repainted when the cache job ends.
 		/// </summary>
 		public void ImportIsCompleted3()
@@ -298,34 +298,34 @@ namespace belmedex
 			bool_firstStart3 = false;
 			label_createCashesStatus.Visible = false;
 			progressBar2.Visible = false;
-			strStatusOfCraationOfMosaic3 = "";
-			label_createCashesStatus.Text = strStatusOfCraationOfMosaic3;
+			strStatusOfCreationOfMosaic3 = "";
+			label_createCashesStatus.Text = strStatusOfCreationOfMosaic3;
 		}
 
 		public void ImportIsCompleted2()
 		{
 			panel1_main.Refresh();
 			panel_preview.Refresh();
-			panel3_googImages.Refresh();
+			panel3_goodImages.Refresh();
 			button8.Enabled = true;
 			bool_firstStart2 = false;
 			progressBar_CreationOfMosaic.Visible = false;
 			label_creationOfMosaicStatus.Visible = false;
 			is3MosaicCreated = true;
-			strStatusOfCraationOfMosaic = "";
-			label_creationOfMosaicStatus.Text = strStatusOfCraationOfMosaic;
+			strStatusOfCreationOfMosaic = "";
+			label_creationOfMosaicStatus.Text = strStatusOfCreationOfMosaic;
 			// After a mosaic is built, the view switches to the result tab at zoom step 3 with
 			// divisor 10, which is 100 / 10 = 10 pixels per cell.
 			intSelectedTabPage = 4;
-			ChackTabPages();
+			CheckTabPages();
 			indexOfOutputZoomedImage = 3;
 			delitelOfOutputZoomedImage = 10;
 			CreateZoomedImages(delitelOfOutputZoomedImage);
-			// Set again after CreateZoomedImages so ChackPrevNext sees step 3 and divisor 10
+			// Set again after CreateZoomedImages so CheckPrevNext sees step 3 and divisor 10
 			// whatever that call left in them.
 			indexOfOutputZoomedImage = 3;
 			delitelOfOutputZoomedImage = 10;
-			ChackPrevNext();
+			CheckPrevNext();
 			UpdateLabelWithSize();
 		}
 
@@ -351,7 +351,7 @@ namespace belmedex
 		/// </summary>
 		private void panel1_Paint(object sender, PaintEventArgs e)
 		{
-			if (!booltartCreationOfMosaicFactoryRunning3)
+			if (!boolStartCreationOfMosaicFactoryRunning3)
 			{
 				Rectangle r = new Rectangle();
 				bool flag_r = false;
@@ -612,7 +612,7 @@ namespace belmedex
 		}
 		private void panel1_MouseDown(object sender, MouseEventArgs e)
 		{
-			if (!booltartCreationOfMosaicFactoryRunning3)
+			if (!boolStartCreationOfMosaicFactoryRunning3)
 			{
 				if (flag == 1)
 				{
@@ -673,7 +673,7 @@ namespace belmedex
 						if (flag == 1 && iSelectedImage != 0)
 						{
 							source.GetArrayOfGoodImages(OutputImages[numberOfSelectedImage].X, OutputImages[numberOfSelectedImage].Y, OutputImages[numberOfSelectedImage].type, cellImages_2x3, cellImages_3x2, progressBar1);
-							panel3_googImages.Refresh();
+							panel3_goodImages.Refresh();
 						}
 					}
 					panel1_main.Refresh();
@@ -682,14 +682,14 @@ namespace belmedex
 			}
 		}
 
-		private void ChackBosShowImages_Click(object sender, EventArgs e)
+		private void CheckBoxShowImages_Click(object sender, EventArgs e)
 		{
 			// Reloads the candidate lists for the tile already selected. Does nothing until a tile
 			// has been picked.
 			if (flag == 1 && iSelectedImage != 0 && numberOfSelectedImage >= 0)
 			{
 				source.GetArrayOfGoodImages(OutputImages[numberOfSelectedImage].X, OutputImages[numberOfSelectedImage].Y, OutputImages[numberOfSelectedImage].type, cellImages_2x3, cellImages_3x2, progressBar1);
-				panel3_googImages.Refresh();
+				panel3_goodImages.Refresh();
 			}
 		}
 
@@ -729,7 +729,7 @@ namespace belmedex
 					if (source.goodImages[i].CurrentCellImage.MD5 == md5) source.goodImages[i].CurrentCellImage.rejected = value;
 				}
 				panel1_main.Refresh();
-				panel3_googImages.Refresh();
+				panel3_goodImages.Refresh();
 			}
 		}
 		#endregion
@@ -741,7 +741,7 @@ namespace belmedex
 		/// </summary>
 		private void panel2_Paint(object sender, PaintEventArgs e)
 		{
-			if (suorceWasLoadflag == 1)
+			if (sourceWasLoadedFlag == 1)
 			{
 				Size diff = new Size(source.width * SourceZoomFactor, source.height * SourceZoomFactor);
 				panel_preview.AutoScrollMargin = diff;
@@ -749,7 +749,7 @@ namespace belmedex
 
 				if (!InterpolationEnabled.Checked)
 				{
-					if (chackBoxShowBoxes.Checked)
+					if (checkBoxShowBoxes.Checked)
 					{
 						Pen p1 = new Pen(Color.Gray, 1);
 						Pen p2 = new Pen(Color.Red, 2);
@@ -800,7 +800,7 @@ namespace belmedex
 				}
 				else
 				{
-					if (chackBoxShowBoxes.Checked)
+					if (checkBoxShowBoxes.Checked)
 					{
 						Pen p1 = new Pen(Color.Gray, 1);
 						Pen p2 = new Pen(Color.Red, 2);

@@ -998,7 +998,7 @@ namespace belmedex
 		/// to a tile with the same MD5; otherwise returns 1. Needs numberOfOi from
 		/// CreateArrayOfOutputImages.
 		/// </summary>
-		public int GetPermission(int number, OutputImage[] oi, int nomberOfTry, int radius)
+		public int GetPermission(int number, OutputImage[] oi, int numberOfTry, int radius)
 		{	
 			int result = 0;
 

@@ -13,7 +13,7 @@ namespace belmedex.Tests
         {
             MainForm form = Start();
             form.intSelectedTabPage = 2;
-            form.ChackTabPages();
+            form.CheckTabPages();
             string folder = NewFolder();
             string[] pictures =
             {

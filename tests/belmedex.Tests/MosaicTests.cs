@@ -49,9 +49,9 @@ namespace belmedex.Tests
         {
             MainForm form = IndexAndLoadMaster();
             form.intSelectedTabPage = 3;
-            form.ChackTabPages();
+            form.CheckTabPages();
             Field<Button>(form, "button8").PerformClick();
-            PumpUntil(() => form.is3MosaicCreated && !form.booltartCreationOfMosaicFactoryRunning && !form.booltartCreationOfMosaicFactoryRunning3);
+            PumpUntil(() => form.is3MosaicCreated && !form.boolStartCreationOfMosaicFactoryRunning && !form.boolStartCreationOfMosaicFactoryRunning3);
             return form;
         }
 
@@ -123,9 +123,9 @@ namespace belmedex.Tests
 
             Field<CheckBox>(form, "checkBox8").Checked = false;
             form.intSelectedTabPage = 3;
-            form.ChackTabPages();
+            form.CheckTabPages();
             Field<Button>(form, "button8").PerformClick();
-            PumpUntil(() => form.is3MosaicCreated && !form.booltartCreationOfMosaicFactoryRunning);
+            PumpUntil(() => form.is3MosaicCreated && !form.boolStartCreationOfMosaicFactoryRunning);
             tiles = Field<OutputImage[]>(form, "OutputImages");
             for (int i = 0; i < Field<MasterImage>(form, "source").numberOfImages; i++)
             {

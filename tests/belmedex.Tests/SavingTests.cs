@@ -16,7 +16,7 @@ namespace belmedex.Tests
             dialog.Filter = "JPEG (*.jpg)|*.jpg|Bitmap (*.bmp)|*.bmp|TIF (*.tif)|*.tif|PNG (*.png)|*.png";
             dialog.FilterIndex = filterIndex;
             dialog.FileName = path;
-            form.FileNmaeToSavePhotomosaic = path;
+            form.FileNameToSavePhotomosaic = path;
             AnsweringDialogs(() => form.methodSavingOfMosaic(0), d => d.DialogResult = DialogResult.OK);
             return path;
         }

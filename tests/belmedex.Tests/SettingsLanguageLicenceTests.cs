@@ -92,7 +92,7 @@ namespace belmedex.Tests
                 Assert.Equal(27, form.intTrialDaysLeft);
                 Assert.False(form.boolIsProgramRegistered);
                 form.intSelectedTabPage = 5;
-                form.ChackTabPages();
+                form.CheckTabPages();
                 Assert.True(Field<LinkLabel>(form, "linkLabel1").Visible);
                 Assert.False(Field<Button>(form, "bSave").Enabled);
                 Close(form);
