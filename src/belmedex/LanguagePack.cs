@@ -15,7 +15,7 @@ namespace belmedex
     class LanguagePack
     {
         public string strName = "";
-        public string strName2 = "";
+        public string strLongName = "";
         public string strShortName = "";
         public string strVersion = "";
         public System.Drawing.Image imgFlag = null;
@@ -26,18 +26,18 @@ namespace belmedex
             Init(strFileName);
             if (this.IsOk() == true)
             {
-                System.Resources.ResourceManager manger = new ResourceManager("belmedex.Resource", Assembly.GetExecutingAssembly());
+                System.Resources.ResourceManager resourceManager = new ResourceManager("belmedex.Resource", Assembly.GetExecutingAssembly());
                 try
                 {
                     // The flag is looked up as the resource "flag_" plus the name attribute; a
                     // missing resource yields null, which is caught below.
-                    imgFlag = manger.GetObject("flag_" + strName) as System.Drawing.Image;
+                    imgFlag = resourceManager.GetObject("flag_" + strName) as System.Drawing.Image;
                 }
                 catch
                 {
                     imgFlag = Resource.flag_None;
                 }
-                manger.ReleaseAllResources();
+                resourceManager.ReleaseAllResources();
             }
             if (imgFlag == null)
             {
@@ -63,7 +63,7 @@ namespace belmedex
                 }
                 if (root.Attributes[1].Name == "LongName")
                 {
-                    strName2 = root.Attributes[1].Value;
+                    strLongName = root.Attributes[1].Value;
                 }
                 if (root.Attributes[2].Name == "ShortName")
                 {
@@ -79,7 +79,7 @@ namespace belmedex
         public bool IsOk()
         {
             // True only if all four fields are non-empty.
-            if (strName.Length * strName2.Length * strShortName.Length * strVersion.Length > 0)
+            if (strName.Length * strLongName.Length * strShortName.Length * strVersion.Length > 0)
             {
                 return true;
             }
@@ -98,7 +98,7 @@ namespace belmedex
         public System.Collections.Generic.Dictionary<string, string> dict = new Dictionary<string, string>();
 
         public string strName = "";
-        public string strName2 = "";
+        public string strLongName = "";
         public string strShortName = "";
         public string strVersion = "";
 
@@ -141,7 +141,7 @@ namespace belmedex
                 }
                 if (root.Attributes[1].Name == "LongName")
                 {
-                    strName2 = root.Attributes[1].Value;
+                    strLongName = root.Attributes[1].Value;
                 }
                 if (root.Attributes[2].Name == "ShortName")
                 {

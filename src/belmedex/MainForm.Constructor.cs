@@ -68,7 +68,7 @@ namespace belmedex
         /// The lower bound for the recommended number of base images, shown in the hint labels. It
         /// is never below 150.
         /// </summary>
-        public int max150 = 150;
+        public int intMinNumberOfBaseImages = 150;
         public int radius = 100;
         public int intMinSize = 10;
         public int intNumberOfVariantImages = 40;
@@ -96,8 +96,8 @@ namespace belmedex
         public ArrayList Folders = new ArrayList();
         public string strForWaiterCurrentFileNameToAdd = "";
         public string strForWaiterCurrentFolderNameToAdd = "";
-        private int s3 = 300;
-        private int s2 = 200;
+        private int cellImageLongSide = 300;
+        private int cellImageShortSide = 200;
         public string strStatusOfCreationOfMosaic = "";
         public string strStatusOfCreationOfMosaic3 = "";
         public string FileNameToSavePhotomosaic = "";
@@ -208,7 +208,7 @@ namespace belmedex
 
                 if (languagePackLoader.IsOk())
                 {
-                    System.Windows.Forms.ToolStripMenuItem mi = new ToolStripMenuItem(languagePackLoader.strName2, languagePackLoader.imgFlag);
+                    System.Windows.Forms.ToolStripMenuItem mi = new ToolStripMenuItem(languagePackLoader.strLongName, languagePackLoader.imgFlag);
 
                     mi.Tag = languagePackLoader.strName;
                     mi.Click += new EventHandler(this.menuItemSelectLanguage_Click);
@@ -305,12 +305,12 @@ namespace belmedex
             string tmpString5 = iniFileWorker_Options.ReadValue("MinBase", "Value");
             if (tmpString5.Length > 0)
             {
-                max150 = int.Parse(tmpString5);
+                intMinNumberOfBaseImages = int.Parse(tmpString5);
             }
-            // max150 never goes below 150, so a smaller stored value is raised to 150.
-            if (max150 < 150)
+            // intMinNumberOfBaseImages never goes below 150, so a smaller stored value is raised to 150.
+            if (intMinNumberOfBaseImages < 150)
             {
-                max150 = 150;
+                intMinNumberOfBaseImages = 150;
             }
 
 
@@ -356,8 +356,8 @@ namespace belmedex
             SetCaptionOfMainWindow("");
 
             // The localized text contains the literal number 1500. It is replaced with the
-            // configured minimum so the hint matches max150.
-            label18.Text = GS("recomendation1").Replace("1500", Instance.max150.ToString() );
+            // configured minimum so the hint matches intMinNumberOfBaseImages.
+            label18.Text = GS("recomendation1").Replace("1500", Instance.intMinNumberOfBaseImages.ToString() );
 
             linkLabel3.Text = "";
             linkLabel1.Text = this.GetPurchaseURLString();
@@ -438,7 +438,7 @@ namespace belmedex
             label21.Text = Instance.GS("dlg_exp_smallfile");
             label20.Text = Instance.GS("dlg_exp_largefile");
             label12.Text = GS("ep_note1");
-            label14.Text = GS("ep_note2").Replace("1500", Instance.max150.ToString());
+            label14.Text = GS("ep_note2").Replace("1500", Instance.intMinNumberOfBaseImages.ToString());
             label15.Text = GS("ep_note3");
             label16.Text = GS("ep_note4");
             label11.Text = GS("ep_note5");
@@ -552,47 +552,47 @@ namespace belmedex
             {
                 progressbarCreation_current = j;
 
-                CARCIElement xxz = (CARCIElement)arrL[j];
+                CARCIElement carciElement = (CARCIElement)arrL[j];
                 // The Lab values L1..L6, A1..A6 and B1..B6 are read only after ParseLabData has
                 // filled them.
-                xxz.ParseLabData(0);
+                carciElement.ParseLabData(0);
 
                 int w1 = 0; int h1 = 0;
                 string FNameOfCashedImage = "";
 
-                int idCARCI = xxz.IdCARCI;
+                int idCARCI = carciElement.IdCARCI;
 
-                short tl1 = xxz.L1;
-                short tl2 = xxz.L2;
-                short tl3 = xxz.L3;
-                short tl4 = xxz.L4;
-                short tl5 = xxz.L5;
-                short tl6 = xxz.L6;
-
-
-
-                short ta1 = xxz.A1;
-                short ta2 = xxz.A2;
-                short ta3 = xxz.A3;
-                short ta4 = xxz.A4;
-                short ta5 = xxz.A5;
-                short ta6 = xxz.A6;
-
-
-                short tb1 = xxz.B1;
-                short tb2 = xxz.B2;
-                short tb3 = xxz.B3;
-                short tb4 = xxz.B4;
-                short tb5 = xxz.B5;
-                short tb6 = xxz.B6;
+                short tl1 = carciElement.L1;
+                short tl2 = carciElement.L2;
+                short tl3 = carciElement.L3;
+                short tl4 = carciElement.L4;
+                short tl5 = carciElement.L5;
+                short tl6 = carciElement.L6;
 
 
 
-                if (xxz.OrientationOrig == ENUM_ORIENTATION.Horizontal)
+                short ta1 = carciElement.A1;
+                short ta2 = carciElement.A2;
+                short ta3 = carciElement.A3;
+                short ta4 = carciElement.A4;
+                short ta5 = carciElement.A5;
+                short ta6 = carciElement.A6;
+
+
+                short tb1 = carciElement.B1;
+                short tb2 = carciElement.B2;
+                short tb3 = carciElement.B3;
+                short tb4 = carciElement.B4;
+                short tb5 = carciElement.B5;
+                short tb6 = carciElement.B6;
+
+
+
+                if (carciElement.OrientationOrig == ENUM_ORIENTATION.Horizontal)
                 {
                     // The cached file name is keyed by MD5, with a suffix taken from the original
                     // orientation: "_h" for horizontal and "_v" for vertical.
-                    FNameOfCashedImage = GetFullNameOfCashedFile(xxz.MD5, "_h");
+                    FNameOfCashedImage = GetFullNameOfCashedFile(carciElement.MD5, "_h");
                     if (File.Exists(FNameOfCashedImage))
                     {
                         FileInfo fif = new FileInfo(FNameOfCashedImage);
@@ -603,57 +603,57 @@ namespace belmedex
                             // The list a cell goes into depends on its current orientation, not
                             // its original one. A horizontal original that is currently vertical
                             // is stored with size 200x300 in cellImages_2x3.
-                            if (xxz.OrientationCurrent == ENUM_ORIENTATION.Horizontal)
+                            if (carciElement.OrientationCurrent == ENUM_ORIENTATION.Horizontal)
                             {
-                                w1 = 300; h1 = 200;
+                                w1 = cellImageLongSide; h1 = cellImageShortSide;
                                 cellImages_3x2.Add(new  CellImage(
                                 FNameOfCashedImage, idCARCI, w1, h1,
                                     tl1, tl2, tl3, tl4, tl5, tl6,
                                     ta1, ta2, ta3, ta4, ta5, ta6,
                                     tb1, tb2, tb3, tb4, tb5, tb6,
-                                    xxz.IdCARCI,
-                                    xxz.IdFolders,
-                                    xxz.MD5,
-                                    xxz.OrientationCurrent,
-                                    xxz.OrientationOrig,
-                                    xxz.Mirror,
-                                    xxz.L90,
-                                    xxz.R90,
-                                    xxz.R180,
-                                   xxz.Excluded
+                                    carciElement.IdCARCI,
+                                    carciElement.IdFolders,
+                                    carciElement.MD5,
+                                    carciElement.OrientationCurrent,
+                                    carciElement.OrientationOrig,
+                                    carciElement.Mirror,
+                                    carciElement.L90,
+                                    carciElement.R90,
+                                    carciElement.R180,
+                                   carciElement.Excluded
                                 ));
 
-                            }//if (xxz.OrientationCurrent == ENUM_ORIENTATION.Horizontal)
+                            }//if (carciElement.OrientationCurrent == ENUM_ORIENTATION.Horizontal)
 
 
-                            if (xxz.OrientationCurrent == ENUM_ORIENTATION.Vertical)
+                            if (carciElement.OrientationCurrent == ENUM_ORIENTATION.Vertical)
                             {
-                                w1 = 200; h1 = 300;
+                                w1 = cellImageShortSide; h1 = cellImageLongSide;
                                 cellImages_2x3.Add(new CellImage(
                                   FNameOfCashedImage, idCARCI, w1, h1,
                                     tl1, tl2, tl3, tl4, tl5, tl6,
                                     ta1, ta2, ta3, ta4, ta5, ta6,
                                     tb1, tb2, tb3, tb4, tb5, tb6,
-                                                        xxz.IdCARCI,
-                                    xxz.IdFolders,
-                                    xxz.MD5,
-                                     xxz.OrientationCurrent,
-                                    xxz.OrientationOrig,
-                                    xxz.Mirror,
-                                    xxz.L90,
-                                    xxz.R90,
-                                    xxz.R180,
-                                    xxz.Excluded
+                                                        carciElement.IdCARCI,
+                                    carciElement.IdFolders,
+                                    carciElement.MD5,
+                                     carciElement.OrientationCurrent,
+                                    carciElement.OrientationOrig,
+                                    carciElement.Mirror,
+                                    carciElement.L90,
+                                    carciElement.R90,
+                                    carciElement.R180,
+                                    carciElement.Excluded
                                 ));
 
-                            }//if (xxz.OrientationCurrent == ENUM_ORIENTATION.Vertical)
+                            }//if (carciElement.OrientationCurrent == ENUM_ORIENTATION.Vertical)
                         }//if (fif.Length > 10)
 
 
 
                     }//if (File.Exists(FNameOfCashedImage))
 
-                }//if (xxz.OrientationOrig == ENUM_ORIENTATION.Horizontal)
+                }//if (carciElement.OrientationOrig == ENUM_ORIENTATION.Horizontal)
 
 
 
@@ -662,62 +662,62 @@ namespace belmedex
 
                 // A record whose original orientation is neither Horizontal nor Vertical, or whose
                 // cached file is missing, is silently dropped.
-                if (xxz.OrientationOrig == ENUM_ORIENTATION.Vertical)
+                if (carciElement.OrientationOrig == ENUM_ORIENTATION.Vertical)
                 {
-                    FNameOfCashedImage = GetFullNameOfCashedFile(xxz.MD5, "_v");
+                    FNameOfCashedImage = GetFullNameOfCashedFile(carciElement.MD5, "_v");
                     if (File.Exists(FNameOfCashedImage))
                     {
                         FileInfo fif = new FileInfo(FNameOfCashedImage);
                         if (fif.Length > 10)
                         {
-                            if (xxz.OrientationCurrent == ENUM_ORIENTATION.Horizontal)
+                            if (carciElement.OrientationCurrent == ENUM_ORIENTATION.Horizontal)
                             {
-                                w1 = 300; h1 = 200;
+                                w1 = cellImageLongSide; h1 = cellImageShortSide;
                                 cellImages_3x2.Add(new CellImage(
                                   FNameOfCashedImage, idCARCI, w1, h1,
                                     tl1, tl2, tl3, tl4, tl5, tl6,
                                     ta1, ta2, ta3, ta4, ta5, ta6,
                                     tb1, tb2, tb3, tb4, tb5, tb6,
-                                                        xxz.IdCARCI,
-                                    xxz.IdFolders,
-                                    xxz.MD5,
-                                     xxz.OrientationCurrent,
-                                    xxz.OrientationOrig,
-                                    xxz.Mirror,
-                                    xxz.L90,
-                                    xxz.R90,
-                                    xxz.R180,
-                                    xxz.Excluded
+                                                        carciElement.IdCARCI,
+                                    carciElement.IdFolders,
+                                    carciElement.MD5,
+                                     carciElement.OrientationCurrent,
+                                    carciElement.OrientationOrig,
+                                    carciElement.Mirror,
+                                    carciElement.L90,
+                                    carciElement.R90,
+                                    carciElement.R180,
+                                    carciElement.Excluded
                                 ));
 
-                            }//if (xxz.OrientationCurrent == ENUM_ORIENTATION.Horizontal)
+                            }//if (carciElement.OrientationCurrent == ENUM_ORIENTATION.Horizontal)
 
 
 
 
 
 
-                            if (xxz.OrientationCurrent == ENUM_ORIENTATION.Vertical)
+                            if (carciElement.OrientationCurrent == ENUM_ORIENTATION.Vertical)
                             {
-                                w1 = 200; h1 = 300;
+                                w1 = cellImageShortSide; h1 = cellImageLongSide;
                                 cellImages_2x3.Add(new CellImage(
                                   FNameOfCashedImage, idCARCI, w1, h1,
                                     tl1, tl2, tl3, tl4, tl5, tl6,
                                     ta1, ta2, ta3, ta4, ta5, ta6,
                                     tb1, tb2, tb3, tb4, tb5, tb6,
-                                   xxz.IdCARCI,
-                                   xxz.IdFolders,
-                                    xxz.MD5,
-                                     xxz.OrientationCurrent,
-                                    xxz.OrientationOrig,
-                                    xxz.Mirror,
-                                    xxz.L90,
-                                    xxz.R90,
-                                    xxz.R180,
-                                    xxz.Excluded
+                                   carciElement.IdCARCI,
+                                   carciElement.IdFolders,
+                                    carciElement.MD5,
+                                     carciElement.OrientationCurrent,
+                                    carciElement.OrientationOrig,
+                                    carciElement.Mirror,
+                                    carciElement.L90,
+                                    carciElement.R90,
+                                    carciElement.R180,
+                                    carciElement.Excluded
                                 ));
 
-                            }//if (xxz.OrientationCurrent == ENUM_ORIENTATION.Vertical)
+                            }//if (carciElement.OrientationCurrent == ENUM_ORIENTATION.Vertical)
 
 
                         }//if (fif.Length > 10)
@@ -725,7 +725,7 @@ namespace belmedex
 
                     }//if (File.Exists(FNameOfCashedImage))
 
-                }//if (xxz.OrientationOrig == ENUM_ORIENTATION.Vertical)
+                }//if (carciElement.OrientationOrig == ENUM_ORIENTATION.Vertical)
 
 
             }//for
@@ -925,16 +925,16 @@ namespace belmedex
                     {
                         // Resurive call
                         path = fi.FullName;
-                        ArrayList xxx = new ArrayList();
+                        ArrayList subFolderFiles = new ArrayList();
                         // Each subfolder's files are re-wrapped and appended after the parent
                         // folder's own files. The result is ordered depth-first: a folder's files
                         // come first, then each subfolder's files in the order GetDirectories
                         // returns them.
-                        xxx = getFiles();
+                        subFolderFiles = getFiles();
 
-                        for (int i = 0; i < xxx.Count; i++)
+                        for (int i = 0; i < subFolderFiles.Count; i++)
                         {
-                            FileData fd1 = (FileData)xxx[i];
+                            FileData fd1 = (FileData)subFolderFiles[i];
 
                             fileList.Add(new FileData(fd1.FullName, fd1.Name, fd1.Extension, fd1.Length, fd1.Folder));
 

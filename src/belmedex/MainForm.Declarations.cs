@@ -31,7 +31,7 @@ namespace belmedex
         public delegate void SetUlFormWindowDelegate(Form ul, string text);
         private SetUlFormWindowDelegate ulSetFormWindowDelegate;
 
-        public delegate void SetUlPictureBoxDelegate(PictureBox ul, Image text);
+        public delegate void SetUlPictureBoxDelegate(PictureBox ul, Image image);
         private SetUlPictureBoxDelegate ulSetPictureBoxDelegate;
 
         public delegate void SetUlRichTextBoxDelegate(RichTextBox ul, string text);
@@ -115,7 +115,7 @@ namespace belmedex
 
         OutputImage[] OutputImages;
         int[,] str;
-        int flag = 0;
+        int outputImagesReadyFlag = 0;
 
         int sourceWasLoadedFlag = 0;
 
@@ -570,18 +570,18 @@ namespace belmedex
             ul.Text = text;
         }
 
-        public void SetPictureBoxText(PictureBox ul, Image text)
+        public void SetPictureBoxText(PictureBox ul, Image image)
         {
             if (InvokeRequired == true)
             {
                 // Обращаемся к форме через ее метод Invoke
-                this.Invoke(ulSetPictureBoxDelegate, new object[] { ul, text });
+                this.Invoke(ulSetPictureBoxDelegate, new object[] { ul, image });
                 return;
             }
 
 
             // Если вызов происходит из контекста нужного потока, мы устанавливаем изображение напрямую.
-            ul.Image = text;
+            ul.Image = image;
         }
 
         public void SetRichTextBoxText(RichTextBox ul, string text)
@@ -840,12 +840,12 @@ namespace belmedex
             return localDateTime;
         }
 
-        public string GetStringFromDateTime(DateTime ddd)
+        public string GetStringFromDateTime(DateTime dateTime)
         {
             // Produces the EXIF date form "YYYY:MM:DD HH:MM:SS", with colons in the date part. For
             // example, 2009-07-04 08:05:09 becomes "2009:07:04 08:05:09". Keep this form where
             // EXIF readers compare or parse it.
-            string strDate = string.Format("{0:D4}", ddd.Year) + ":" + string.Format("{0:D2}", ddd.Month) + ":" + string.Format("{0:D2}", ddd.Day) + " " + string.Format("{0:D2}", ddd.Hour) + ":" + string.Format("{0:D2}", ddd.Minute) + ":" + string.Format("{0:D2}", ddd.Second);
+            string strDate = string.Format("{0:D4}", dateTime.Year) + ":" + string.Format("{0:D2}", dateTime.Month) + ":" + string.Format("{0:D2}", dateTime.Day) + " " + string.Format("{0:D2}", dateTime.Hour) + ":" + string.Format("{0:D2}", dateTime.Minute) + ":" + string.Format("{0:D2}", dateTime.Second);
 
             return strDate;
         }

@@ -288,8 +288,8 @@ The function is called if:
   this.toolStripStatusLabel3.Text   = label_numberOfOriginals.Text;
   
   is2IsBaseMoreThen150Photos = false;
-  // The limit is inclusive: exactly max150 selected originals already hides the note.
-  if(intnumberOfSelectedOriginals >= max150)
+  // The limit is inclusive: exactly intMinNumberOfBaseImages selected originals already hides the note.
+  if(intnumberOfSelectedOriginals >= intMinNumberOfBaseImages)
   {
     is2IsBaseMoreThen150Photos = true;
     label18.Visible = false;
@@ -785,24 +785,24 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
       int Y_Pos_Top      = 0;
       int Y_Pos_Bottom   = 0;
 
-      double proportion = ((double)s2/s3);
-      double proportionRev = ((double)s3/s2);
+      double proportion = ((double)cellImageShortSide/cellImageLongSide);
+      double proportionRev = ((double)cellImageLongSide/cellImageShortSide);
       Bitmap currentNewCashedBitmap;
 //======================================
       int localWidthOrig2  = localImage6.Width;
       int localHeightOrig2 = localImage6.Height;
       
-      // Two centred crops are taken from each source. One has the landscape ratio s3:s2 and is
-      // saved as "_h", the other has the portrait ratio s2:s3 and is saved as "_v". Wide or square
+      // Two centred crops are taken from each source. One has the landscape ratio cellImageLongSide:cellImageShortSide and is
+      // saved as "_h", the other has the portrait ratio cellImageShortSide:cellImageLongSide and is saved as "_v". Wide or square
       // images do "_h" first; tall images do "_v" first.
       if(localWidthOrig2>=localHeightOrig2)         
       {
-        //============ s3 =========================
+        //============ cellImageLongSide =========================
         double dFirst  = ((double)localHeightOrig2);
         double dSecond = ((double)localWidthOrig2);
         
         double dtemp = dFirst/dSecond;
-        // Example with s3:s2 = 4:3, so proportion = 0.75, and a 1000x500 image. dtemp is 0.5,
+        // Example with cellImageLongSide:cellImageShortSide = 4:3, so proportion = 0.75, and a 1000x500 image. dtemp is 0.5,
         // which is below 0.75, so the full height is kept and the width becomes 500*4/3 ≈ 667. X
         // runs from (int)(500-333.3)=166 to 833. The integer division of the width drops half a
         // pixel on odd widths.
@@ -830,8 +830,8 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
         {
           g.DrawImage(clone, localUseRect, UseRect, units);			
         }
-        // "_h" is resized with (s3, s2), and "_v" further down with (s2, s3).
-        currentNewCashedBitmap = (Bitmap) GetResizedImageFromEnotherImage(currentNewCashedBitmap, s3, s2, ZoomMethods.BestSlow) ;
+        // "_h" is resized with (cellImageLongSide, cellImageShortSide), and "_v" further down with (cellImageShortSide, cellImageLongSide).
+        currentNewCashedBitmap = (Bitmap) GetResizedImageFromEnotherImage(currentNewCashedBitmap, cellImageLongSide, cellImageShortSide, ZoomMethods.BestSlow) ;
         SavePik(currentNewCashedBitmap, strCurMD5, "_h");
                 
         currentNewCashedBitmap.Dispose();
@@ -851,7 +851,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
 				
         // Portrait crop from a wide image, same example: dtemp 0.5 is below 4/3, so the full
         // height is kept and the width becomes 500*0.75 = 375. X runs from (int)312.5=312 to 687.
-        if(s2>=s3)
+        if(cellImageShortSide>=cellImageLongSide)
         {
           if(dtemp < proportionRev)
           {
@@ -893,7 +893,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
         {
           g2.DrawImage(clone, localUseRect, UseRect, units);			
         }
-        currentNewCashedBitmap = (Bitmap) GetResizedImageFromEnotherImage(currentNewCashedBitmap, s2, s3, ZoomMethods.BestSlow) ;
+        currentNewCashedBitmap = (Bitmap) GetResizedImageFromEnotherImage(currentNewCashedBitmap, cellImageShortSide, cellImageLongSide, ZoomMethods.BestSlow) ;
         SavePik(currentNewCashedBitmap, strCurMD5, "_v");
         
         currentNewCashedBitmap.Dispose();
@@ -915,7 +915,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
        double dSecond = ((double)localWidthOrig2);
         
       double dtemp = dFirst/dSecond;
-      // Tall image example with s3:s2 = 4:3 and a 500x1000 image. dtemp 2.0 is above 1.333, so the
+      // Tall image example with cellImageLongSide:cellImageShortSide = 4:3 and a 500x1000 image. dtemp 2.0 is above 1.333, so the
       // full width is kept and the height becomes 500*4/3 ≈ 667. Y runs from 166 to 833.
       if(dtemp > proportionRev)
       {
@@ -940,15 +940,15 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
       {
         g.DrawImage(clone, localUseRect, UseRect, units);			
       }
-      currentNewCashedBitmap = (Bitmap) GetResizedImageFromEnotherImage(currentNewCashedBitmap, s2, s3, ZoomMethods.BestSlow) ;      
+      currentNewCashedBitmap = (Bitmap) GetResizedImageFromEnotherImage(currentNewCashedBitmap, cellImageShortSide, cellImageLongSide, ZoomMethods.BestSlow) ;      
       SavePik(currentNewCashedBitmap, strCurMD5, "_v");
                 
       currentNewCashedBitmap.Dispose();
       g.Dispose();
 
-      // With s2 <= s3 the landscape crop keeps the full width. For the 500x1000 example the height
+      // With cellImageShortSide <= cellImageLongSide the landscape crop keeps the full width. For the 500x1000 example the height
       // becomes 500*0.75 = 375, and Y runs from 312 to 687.
-      if(s2<= s3)
+      if(cellImageShortSide<= cellImageLongSide)
       {
         if(dtemp < proportionRev)
         {
@@ -990,7 +990,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
       {
         g2.DrawImage(clone, localUseRect, UseRect, units);			
       }
-      currentNewCashedBitmap = (Bitmap) GetResizedImageFromEnotherImage(currentNewCashedBitmap, s3, s2, ZoomMethods.BestSlow) ;
+      currentNewCashedBitmap = (Bitmap) GetResizedImageFromEnotherImage(currentNewCashedBitmap, cellImageLongSide, cellImageShortSide, ZoomMethods.BestSlow) ;
       SavePik(currentNewCashedBitmap, strCurMD5, "_h");
                 
       currentNewCashedBitmap.Dispose();

@@ -19,12 +19,12 @@ namespace belmedex
 
         /// <summary>
         /// Selects the mosaic cell under the cursor in the preview and loads its ranked
-        /// alternatives. Only acts once a mosaic exists (flag == 1). Other buttons fall through to
+        /// alternatives. Only acts once a mosaic exists (outputImagesReadyFlag == 1). Other buttons fall through to
         /// the repaint.
         /// </summary>
         private void panel2_MouseDown(object sender, MouseEventArgs e)
         {
-            if (flag == 1)
+            if (outputImagesReadyFlag == 1)
             {
                 // AutoScrollPosition is zero or negative, so subtracting it turns the click into
                 // content coordinates. For example, a click at 10 with the view scrolled 300 px
@@ -72,7 +72,7 @@ namespace belmedex
                         // numberOfSelectedImage can still hold an earlier pick when nothing was
                         // hit, so iSelectedImage gates the lookup. GetArrayOfGoodImages refills
                         // source.goodImages, which panel3 paints from.
-                        if (flag == 1 && iSelectedImage != 0 && numberOfSelectedImage >= 0)
+                        if (outputImagesReadyFlag == 1 && iSelectedImage != 0 && numberOfSelectedImage >= 0)
                         {
                                 source.GetArrayOfGoodImages(OutputImages[numberOfSelectedImage].X, OutputImages[numberOfSelectedImage].Y, OutputImages[numberOfSelectedImage].type, cellImages_2x3, cellImages_3x2, progressBar1);
                                 panel3_goodImages.Refresh();
@@ -105,7 +105,7 @@ namespace belmedex
                 Pen p1 = new Pen(Color.Red, 3.0F);
                 p1.DashStyle = DashStyle.Dash;
 
-                if (flag == 1 & numberOfSelectedImage >= 0)
+                if (outputImagesReadyFlag == 1 & numberOfSelectedImage >= 0)
                 {
                     if (OutputImages[numberOfSelectedImage].type == 2 & OutputImages[numberOfSelectedImage].selected == 1)
                     {
@@ -226,7 +226,7 @@ namespace belmedex
         /// </summary>
         private void panel3_MouseDown(object sender, MouseEventArgs e)
         {
-            if (flag == 1)
+            if (outputImagesReadyFlag == 1)
             {
                 Bitmap bm = source.goodImages[0].CurrentCellImage.GetBitmapWithTrans();
                 int cifullsize_w = bm.Width;
@@ -345,12 +345,12 @@ namespace belmedex
                      OutputImages = source.CreateArrayOfOutputImages(OutputImages,progressBar1);
              #endregion
 
-                 // flag becomes 1 before tiles are assigned, so the paint and mouse handlers
+                 // outputImagesReadyFlag becomes 1 before tiles are assigned, so the paint and mouse handlers
                  // already treat OutputImages as live while the loop below fills it.
-                 flag = 1;
+                 outputImagesReadyFlag = 1;
 
             #region Save To XML
-                 if (flag == 1)
+                 if (outputImagesReadyFlag == 1)
                  {
 
                      strStatusOfCreationOfMosaic = GS("str_Step4");
@@ -424,7 +424,7 @@ namespace belmedex
 
         #region Create mosaic BUTTON
         /// <summary>
-        /// Starts a mosaic build on a background thread. flag drops to 0 first, so the view
+        /// Starts a mosaic build on a background thread. outputImagesReadyFlag drops to 0 first, so the view
         /// handlers ignore OutputImages while it is rebuilt. The result tabs are removed until
         /// then.
         /// </summary>
@@ -432,7 +432,7 @@ namespace belmedex
         {
             button8.Enabled = false;
 
-            flag = 0;
+            outputImagesReadyFlag = 0;
             numberOfSelectedImage = 0;
             if (tabControl1.TabPages.Contains(tabPage4)) { tabControl1.TabPages.Remove(tabPage4); }
             if (tabControl1.TabPages.Contains(tabPage5)) { tabControl1.TabPages.Remove(tabPage5); }
@@ -479,7 +479,7 @@ namespace belmedex
                 // that case the user is shown both sizes and can cancel.
                 Bitmap bmtest = GetBitmapMaxQ((int)(widthBasePhotoMosaic), (int)(heightBasePhotoMosaic), ref radiusCurrent);
 
-                bool iiiser = true;
+                bool saveConfirmed = true;
                 if (radiusCurrent != radius)
                 {
                     string s = GS("str_ItIsNotImpossibleToSave") + " " + 
@@ -488,14 +488,14 @@ namespace belmedex
                         (widthBasePhotoMosaic * radiusCurrent).ToString() + "x" + (heightBasePhotoMosaic * radiusCurrent).ToString() +
                         GS("dlg_exp_pixels") + " (" + GS("str_Recommend") + ") " + GS("str_Saveconfirmation1");
 
-                    DialogResult dialogResult234234 = MessageBox.Show(s, GS("str_Saveconfirmation1") ?? "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-                    if (dialogResult234234 == DialogResult.OK)
+                    DialogResult dialogResult = MessageBox.Show(s, GS("str_Saveconfirmation1") ?? "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                    if (dialogResult == DialogResult.OK)
                     {
-                        iiiser = true;
+                        saveConfirmed = true;
                     }
-                    else { iiiser = false; }
+                    else { saveConfirmed = false; }
                 }
-                if (iiiser)
+                if (saveConfirmed)
                 {
 
 
@@ -792,7 +792,7 @@ namespace belmedex
         }
 
         /// <summary>
-        /// The build button is enabled only when the cell-image count reaches max150 and no build
+        /// The build button is enabled only when the cell-image count reaches intMinNumberOfBaseImages and no build
         /// is running. The count is always set to 11000 here.
         /// </summary>
         public void updateinfo()
@@ -800,7 +800,7 @@ namespace belmedex
             intCellImagesCnumber = 11000;
 
             label_sizeOfBaseCellImages.Text = intCellImagesCnumber.ToString();
-            if (intCellImagesCnumber >= max150)
+            if (intCellImagesCnumber >= intMinNumberOfBaseImages)
             {
                 if (boolStartCreationOfMosaicFactoryRunning)
                 {
@@ -869,8 +869,8 @@ namespace belmedex
         private void button2_Click(object sender, EventArgs e)
         {
            // The confirmation is shown before checking whether a folder is selected at all.
-           DialogResult dialogResult234234 = MessageBox.Show(GS("str_AreyoushureremoveselectedFolder"), GS("str_CellImagesFolderdeletionconfirmation"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (dialogResult234234 == DialogResult.Yes)
+           DialogResult dialogResult = MessageBox.Show(GS("str_AreyoushureremoveselectedFolder"), GS("str_CellImagesFolderdeletionconfirmation"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            if (dialogResult == DialogResult.Yes)
             {
                 if (checkedListBox1.SelectedItems.Count >= 1)
                 {
@@ -970,13 +970,13 @@ namespace belmedex
 
             saveFileDialog1.Title = GS("str_SavetheFile");
             saveFileDialog1.ShowDialog();
-            string snik = saveFileDialog1.FileName;
+            string fileName = saveFileDialog1.FileName;
             if (saveFileDialog1.FileName != "")
             {
 
                 
                     // Existing files are refused rather than overwritten.
-                    if (File.Exists(snik) == false)
+                    if (File.Exists(fileName) == false)
                     {
                         try
                         {
@@ -986,7 +986,7 @@ namespace belmedex
                         {
 
                         }
-                        FileNameToSavePhotomosaic = snik;
+                        FileNameToSavePhotomosaic = fileName;
                         bSave.Enabled = false;
                         {
                             // Only one save runs at a time. The worker clears the flag when it
@@ -1059,7 +1059,7 @@ namespace belmedex
 
         /// <summary>
         /// Enables each page's NEXT only when its step is done: the master picture (page 1), at
-        /// least max150 selected photos (page 2), a created mosaic (pages 3 and 4). While a mosaic
+        /// least intMinNumberOfBaseImages selected photos (page 2), a created mosaic (pages 3 and 4). While a mosaic
         /// is created or saved, no page button is enabled.
         /// </summary>
         public void CheckPrevNext()

@@ -347,7 +347,7 @@ namespace belmedex
 		#region Panel 1
 		/// <summary>
 		/// Draws the visible part of the mosaic. Nothing is drawn while the cache job runs or
-		/// before flag is 1.
+		/// before outputImagesReadyFlag is 1.
 		/// </summary>
 		private void panel1_Paint(object sender, PaintEventArgs e)
 		{
@@ -364,7 +364,7 @@ namespace belmedex
 				e.Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
 				e.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 
-				if (flag == 1)
+				if (outputImagesReadyFlag == 1)
 				{
 					// Pixels per mosaic cell, by integer division. Divisor 10 gives 10 and divisor
 					// 3 gives 33. Divisor 0 throws DivideByZeroException.
@@ -614,7 +614,7 @@ namespace belmedex
 		{
 			if (!boolStartCreationOfMosaicFactoryRunning3)
 			{
-				if (flag == 1)
+				if (outputImagesReadyFlag == 1)
 				{
 					// Turns the click into content coordinates. AutoScrollPosition is negative
 					// when scrolled.
@@ -670,7 +670,7 @@ namespace belmedex
 						}
 
 						// Candidate tiles for the selected position are loaded only after a hit.
-						if (flag == 1 && iSelectedImage != 0)
+						if (outputImagesReadyFlag == 1 && iSelectedImage != 0)
 						{
 							source.GetArrayOfGoodImages(OutputImages[numberOfSelectedImage].X, OutputImages[numberOfSelectedImage].Y, OutputImages[numberOfSelectedImage].type, cellImages_2x3, cellImages_3x2, progressBar1);
 							panel3_goodImages.Refresh();
@@ -686,7 +686,7 @@ namespace belmedex
 		{
 			// Reloads the candidate lists for the tile already selected. Does nothing until a tile
 			// has been picked.
-			if (flag == 1 && iSelectedImage != 0 && numberOfSelectedImage >= 0)
+			if (outputImagesReadyFlag == 1 && iSelectedImage != 0 && numberOfSelectedImage >= 0)
 			{
 				source.GetArrayOfGoodImages(OutputImages[numberOfSelectedImage].X, OutputImages[numberOfSelectedImage].Y, OutputImages[numberOfSelectedImage].type, cellImages_2x3, cellImages_3x2, progressBar1);
 				panel3_goodImages.Refresh();
@@ -709,7 +709,7 @@ namespace belmedex
 		/// </summary>
 		private void SetExcludedOfSelectedImage(int value)
 		{
-			if (flag == 1 && iSelectedImage != 0 && numberOfSelectedImage >= 0)
+			if (outputImagesReadyFlag == 1 && iSelectedImage != 0 && numberOfSelectedImage >= 0)
 			{
 				string md5 = OutputImages[numberOfSelectedImage].pikofoutputimage.MD5;
 				dm_local.UpdateCARCISetExcludedCellImages(md5, value);

@@ -19,9 +19,9 @@ namespace belmedex
         /// </summary>
         static MultiThread()
         {
-            int maxThreadsCount;
+            int completionPortThreads;
 
-            ThreadPool.GetMinThreads(out minThreads, out maxThreadsCount);
+            ThreadPool.GetMinThreads(out minThreads, out completionPortThreads);
         }
 
         public MultiThread(int MaxThreadsCount)

@@ -19,7 +19,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories {
         /// Returns t limited to [tLow, tHigh]. If tLow exceeds tHigh, tLow is returned, because Max
         /// is applied last.
         /// </summary>
-        public int init() {
+        public int Clamp() {
             return System.Math.Max(tLow, System.Math.Min(tHigh, t));
         }
         /// <summary>
@@ -30,7 +30,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories {
             t = n;
             tLow = 0;
             tHigh = 255;
-            return init();
+            return Clamp();
         }
         #endregion
 
