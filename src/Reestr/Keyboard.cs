@@ -37,8 +37,8 @@ namespace Reestr
                 // only when the state differs from the one wanted.
                 if(NumLockState != value)
                 {
-                    keybd_event(0x90, 0, KEYEVENTF_EXTENDEDKEY, IntPtr.Zero);
-                    keybd_event(0x90, 0, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_NUMLOCK, 0, KEYEVENTF_EXTENDEDKEY, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_NUMLOCK, 0, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, IntPtr.Zero);
                 }
             }
         }
@@ -56,8 +56,8 @@ namespace Reestr
             {
                 if(CapsLockState != value)
                 {
-                    keybd_event(0x14, 0, KEYEVENTF_EXTENDEDKEY, IntPtr.Zero);
-                    keybd_event(0x14, 0, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_CAPITAL, 0, KEYEVENTF_EXTENDEDKEY, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_CAPITAL, 0, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, IntPtr.Zero);
                 }
             }
         }
@@ -75,8 +75,8 @@ namespace Reestr
             {
                 if(ScrollLockState != value)
                 {
-                    keybd_event(0x91, 0, KEYEVENTF_EXTENDEDKEY, IntPtr.Zero);
-                    keybd_event(0x91, 0, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_SCROLL, 0, KEYEVENTF_EXTENDEDKEY, IntPtr.Zero);
+                    keybd_event((byte)VirtualKeyStates.VK_SCROLL, 0, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, IntPtr.Zero);
                 }
             }
         }

@@ -44,7 +44,7 @@ namespace belmedex
                             // A type 2 cell covers 2 columns by 3 rows of source units, and a type
                             // 3 cell covers 3 by 2. Both scale by SourceZoomFactor. The bounds are
                             // strict, so a click exactly on an edge selects nothing.
-                            if (OutputImages[i].type == 2)
+                            if (OutputImages[i].type == (int)PikaImageTypes.Portrait)
                                 if ((x > OutputImages[i].X * SourceZoomFactor) & (x < (OutputImages[i].X * SourceZoomFactor + 2 * SourceZoomFactor)) & (y > OutputImages[i].Y * SourceZoomFactor) & (y < (OutputImages[i].Y * SourceZoomFactor + 3 * SourceZoomFactor)))
                                 {
                                     OutputImages[i].selected = 1;
@@ -56,7 +56,7 @@ namespace belmedex
                                     OutputImages[i].selected = 0;
                                 }
 
-                            if (OutputImages[i].type == 3)
+                            if (OutputImages[i].type == (int)PikaImageTypes.Album)
                                 if ((x > OutputImages[i].X * SourceZoomFactor) & (x < (OutputImages[i].X * SourceZoomFactor + 3 * SourceZoomFactor)) & (y > OutputImages[i].Y * SourceZoomFactor) & (y < (OutputImages[i].Y * SourceZoomFactor + 2 * SourceZoomFactor)))
                                 {
                                     OutputImages[i].selected = 1;
@@ -107,7 +107,7 @@ namespace belmedex
 
                 if (outputImagesReadyFlag == 1 & numberOfSelectedImage >= 0)
                 {
-                    if (OutputImages[numberOfSelectedImage].type == 2 & OutputImages[numberOfSelectedImage].selected == 1)
+                    if (OutputImages[numberOfSelectedImage].type == (int)PikaImageTypes.Portrait & OutputImages[numberOfSelectedImage].selected == 1)
                     {
 
                         // Every row is assumed to be the same size as the first alternative. The
@@ -166,7 +166,7 @@ namespace belmedex
                        
                     }
 
-                    if (OutputImages[numberOfSelectedImage].type == 3 & OutputImages[numberOfSelectedImage].selected == 1)
+                    if (OutputImages[numberOfSelectedImage].type == (int)PikaImageTypes.Album & OutputImages[numberOfSelectedImage].selected == 1)
                     {
 
                         Bitmap bm = source.goodImages[0].CurrentCellImage.GetBitmapWithTrans();
@@ -244,7 +244,7 @@ namespace belmedex
                     {
                         iSelectedImage = 0;
 
-                        if (OutputImages[numberOfSelectedImage].type == 2)
+                        if (OutputImages[numberOfSelectedImage].type == (int)PikaImageTypes.Portrait)
                         {
                             for (int i = 0; i < intNumberOfVariantImages; i++)
                             {
@@ -262,7 +262,7 @@ namespace belmedex
                                 }
                             }
                         }
-                        if (OutputImages[numberOfSelectedImage].type == 3)
+                        if (OutputImages[numberOfSelectedImage].type == (int)PikaImageTypes.Album)
                         {
                             for (int i = 0; i < intNumberOfVariantImages; i++)
                             {

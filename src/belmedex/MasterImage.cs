@@ -361,7 +361,7 @@ namespace belmedex
 		{
 			numberOfGoodImages = 0;
 
-			if (type == 2)
+			if (type == (int)PikaImageTypes.Portrait)
 			{
                 MasterImagePixel[] mybest = new MasterImagePixel[piks2x3.Count];
 
@@ -416,7 +416,7 @@ namespace belmedex
 				}
 			}
 
-			if (type == 3)
+			if (type == (int)PikaImageTypes.Album)
 			{
                 MasterImagePixel[] mybest = new MasterImagePixel[piks3x2.Count];
 
@@ -881,7 +881,7 @@ namespace belmedex
 							masterImagePixels[x + 2, y + 0].numberOfOi = numerator;
 							masterImagePixels[x + 2, y + 1].numberOfOi = numerator;
 
-							oi[numerator].type = 3;
+							oi[numerator].type = (int)PikaImageTypes.Album;
 							numerator++;
 						}
 						else
@@ -893,7 +893,7 @@ namespace belmedex
 							masterImagePixels[x + 0, y + 2].numberOfOi = numerator;
 							masterImagePixels[x + 1, y + 2].numberOfOi = numerator;
 							
-							oi[numerator].type = 2;
+							oi[numerator].type = (int)PikaImageTypes.Portrait;
 							numerator++;
 						}
 					}
@@ -934,7 +934,7 @@ namespace belmedex
 				int xx = oi[i].X;
 				int yy = oi[i].Y;
 
-				if (oi[i].type == 3) 
+				if (oi[i].type == (int)PikaImageTypes.Album) 
 				{
 					masterImagePixels[xx + 0, yy + 0].numberOfOi = i;
 					masterImagePixels[xx + 1, yy + 0].numberOfOi = i;
