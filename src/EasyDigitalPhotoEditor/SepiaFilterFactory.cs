@@ -54,8 +54,8 @@ namespace EasyDigitalPhotoEditor
                     ptrOut[0] = (byte)((gray < blue) ? 0 : gray - blue);
 
                     //set pointers
-                    ptrMask = (byte*)(ptrMask + 3);
-                    ptrOut = (byte*)(ptrOut + 3);
+                    ptrMask = ptrMask + 3;
+                    ptrOut = ptrOut + 3;
                 }
                 ptrMask += imageLinePad;
                 ptrOut += outputLinePad;
@@ -127,8 +127,8 @@ namespace EasyDigitalPhotoEditor
                         ptrOut[1] = (byte)0;
                         ptrOut[0] = (byte)0;
 
-                        ptrMask = (byte*)(ptrMask + 3);
-                        ptrOut = (byte*)(ptrOut + 3);
+                        ptrMask = ptrMask + 3;
+                        ptrOut = ptrOut + 3;
                     }
                     ptrMask += imageLinePad;
                     ptrOut += outputLinePad;

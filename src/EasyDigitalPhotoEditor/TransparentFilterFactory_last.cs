@@ -48,8 +48,8 @@ namespace EasyDigitalPhotoEditor
                     ptrOut[0] = ptrMask[0];
                     ptrOut[3] = (byte)int_TransparentLevel;
 
-                    ptrMask = (byte*)(ptrMask + 4);
-                    ptrOut = (byte*)(ptrOut + 4);
+                    ptrMask = ptrMask + 4;
+                    ptrOut = ptrOut + 4;
                 }
                    ptrMask += imageLinePad;
                 ptrOut += outputLinePad;

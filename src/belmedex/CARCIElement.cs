@@ -457,11 +457,11 @@ namespace belmedex
             // Above 0.008856 the cube root is used, otherwise the line 7.787 * t + 16/116. For the grey
             // example, Y/100 = 0.2159 gives a cube root of about 0.600.
             if (var_U > 0.008856)
-                var_U = Math.Pow(var_U, (double)(1.0 / 3.0)); else var_U = 7.787 * var_U + 16.0 / 116.0;
+                var_U = Math.Pow(var_U, 1.0 / 3.0); else var_U = 7.787 * var_U + 16.0 / 116.0;
             if (var_V > 0.008856)
-                var_V = Math.Pow(var_V, (double)(1.0 / 3.0)); else var_V = 7.787 * var_V + 16.0 / 116.0;
+                var_V = Math.Pow(var_V, 1.0 / 3.0); else var_V = 7.787 * var_V + 16.0 / 116.0;
             if (var_Z > 0.008856)
-                var_Z = Math.Pow(var_Z, (double)(1.0 / 3.0)); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
+                var_Z = Math.Pow(var_Z, 1.0 / 3.0); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
 
             // L = 116 * 0.600 - 16 = 53.6 for the grey example. A and B come out near 0 because a
             // grey has X/Xn, Y/Yn and Z/Zn about equal.
@@ -475,11 +475,11 @@ namespace belmedex
             var_Z = lab2Z / ref_Z;
 
             if (var_U > 0.008856)
-                var_U = Math.Pow(var_U, (double)(1.0 / 3.0)); else var_U = 7.787 * var_U + 16.0 / 116.0;
+                var_U = Math.Pow(var_U, 1.0 / 3.0); else var_U = 7.787 * var_U + 16.0 / 116.0;
             if (var_V > 0.008856)
-                var_V = Math.Pow(var_V, (double)(1.0 / 3.0)); else var_V = 7.787 * var_V + 16.0 / 116.0;
+                var_V = Math.Pow(var_V, 1.0 / 3.0); else var_V = 7.787 * var_V + 16.0 / 116.0;
             if (var_Z > 0.008856)
-                var_Z = Math.Pow(var_Z, (double)(1.0 / 3.0)); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
+                var_Z = Math.Pow(var_Z, 1.0 / 3.0); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
 
             double lab2L = 116.0 * var_V - 16.0;
             double lab2A = 500.0 * (var_U - var_V);
@@ -491,11 +491,11 @@ namespace belmedex
             var_Z = lab3Z / ref_Z;
 
             if (var_U > 0.008856)
-                var_U = Math.Pow(var_U, (double)(1.0 / 3.0)); else var_U = 7.787 * var_U + 16.0 / 116.0;
+                var_U = Math.Pow(var_U, 1.0 / 3.0); else var_U = 7.787 * var_U + 16.0 / 116.0;
             if (var_V > 0.008856)
-                var_V = Math.Pow(var_V, (double)(1.0 / 3.0)); else var_V = 7.787 * var_V + 16.0 / 116.0;
+                var_V = Math.Pow(var_V, 1.0 / 3.0); else var_V = 7.787 * var_V + 16.0 / 116.0;
             if (var_Z > 0.008856)
-                var_Z = Math.Pow(var_Z, (double)(1.0 / 3.0)); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
+                var_Z = Math.Pow(var_Z, 1.0 / 3.0); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
 
             double lab3L = 116.0 * var_V - 16.0;
             double lab3A = 500.0 * (var_U - var_V);
@@ -507,11 +507,11 @@ namespace belmedex
             var_Z = lab4Z / ref_Z;
 
             if (var_U > 0.008856)
-                var_U = Math.Pow(var_U, (double)(1.0 / 3.0)); else var_U = 7.787 * var_U + 16.0 / 116.0;
+                var_U = Math.Pow(var_U, 1.0 / 3.0); else var_U = 7.787 * var_U + 16.0 / 116.0;
             if (var_V > 0.008856)
-                var_V = Math.Pow(var_V, (double)(1.0 / 3.0)); else var_V = 7.787 * var_V + 16.0 / 116.0;
+                var_V = Math.Pow(var_V, 1.0 / 3.0); else var_V = 7.787 * var_V + 16.0 / 116.0;
             if (var_Z > 0.008856)
-                var_Z = Math.Pow(var_Z, (double)(1.0 / 3.0)); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
+                var_Z = Math.Pow(var_Z, 1.0 / 3.0); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
 
             double lab4L = 116.0 * var_V - 16.0;
             double lab4A = 500.0 * (var_U - var_V);
@@ -523,11 +523,11 @@ namespace belmedex
             var_Z = lab5Z / ref_Z;
 
             if (var_U > 0.008856)
-                var_U = Math.Pow(var_U, (double)(1.0 / 3.0)); else var_U = 7.787 * var_U + 16.0 / 116.0;
+                var_U = Math.Pow(var_U, 1.0 / 3.0); else var_U = 7.787 * var_U + 16.0 / 116.0;
             if (var_V > 0.008856)
-                var_V = Math.Pow(var_V, (double)(1.0 / 3.0)); else var_V = 7.787 * var_V + 16.0 / 116.0;
+                var_V = Math.Pow(var_V, 1.0 / 3.0); else var_V = 7.787 * var_V + 16.0 / 116.0;
             if (var_Z > 0.008856)
-                var_Z = Math.Pow(var_Z, (double)(1.0 / 3.0)); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
+                var_Z = Math.Pow(var_Z, 1.0 / 3.0); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
 
             double lab5L = 116.0 * var_V - 16.0;
             double lab5A = 500.0 * (var_U - var_V);
@@ -539,11 +539,11 @@ namespace belmedex
             var_Z = lab6Z / ref_Z;
 
             if (var_U > 0.008856)
-                var_U = Math.Pow(var_U, (double)(1.0 / 3.0)); else var_U = 7.787 * var_U + 16.0 / 116.0;
+                var_U = Math.Pow(var_U, 1.0 / 3.0); else var_U = 7.787 * var_U + 16.0 / 116.0;
             if (var_V > 0.008856)
-                var_V = Math.Pow(var_V, (double)(1.0 / 3.0)); else var_V = 7.787 * var_V + 16.0 / 116.0;
+                var_V = Math.Pow(var_V, 1.0 / 3.0); else var_V = 7.787 * var_V + 16.0 / 116.0;
             if (var_Z > 0.008856)
-                var_Z = Math.Pow(var_Z, (double)(1.0 / 3.0)); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
+                var_Z = Math.Pow(var_Z, 1.0 / 3.0); else var_Z = 7.787 * var_Z + 16.0 / 116.0;
 
             double lab6L = 116.0 * var_V - 16.0;
             double lab6A = 500.0 * (var_U - var_V);

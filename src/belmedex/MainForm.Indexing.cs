@@ -38,24 +38,24 @@ private void InitZoomValueStrings()
   zvi.value = (double)1/11;   zvi.name = "1:11"; ZoomValueStrings.Add(zvi);
   zvi.value = 0.10;           zvi.name = "1:10"; ZoomValueStrings.Add(zvi);
   zvi.value = (double)1/9;    zvi.name = "1:9";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)0.125;  zvi.name = "1:8";  ZoomValueStrings.Add(zvi);
+  zvi.value = 0.125;          zvi.name = "1:8";  ZoomValueStrings.Add(zvi);
   zvi.value = (double)1/7;    zvi.name = "1:7";  ZoomValueStrings.Add(zvi);
   zvi.value = (double)1/6;    zvi.name = "1:6";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)0.20;   zvi.name = "1:5";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)0.25;   zvi.name = "1:4";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)1.00/3; zvi.name = "1:3";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)0.50;   zvi.name = "1:2";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)1.00;   zvi.name = "1:1";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)2.00;   zvi.name = "2:1";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)3.00;   zvi.name = "3:1";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)4.00;   zvi.name = "4:1";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)5.00;   zvi.name = "5:1";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)6.00;   zvi.name = "6:1";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)7.00;   zvi.name = "7:1";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)8.00;   zvi.name = "8:1";  ZoomValueStrings.Add(zvi);
-  zvi.value = (double)9.00;   zvi.name = "9:1";  ZoomValueStrings.Add(zvi);
-  zvi.value =(double)10.00;   zvi.name = "10:1"; ZoomValueStrings.Add(zvi);
-  zvi.value = (double)15.00;  zvi.name = "15:1"; ZoomValueStrings.Add(zvi);
+  zvi.value = 0.20;           zvi.name = "1:5";  ZoomValueStrings.Add(zvi);
+  zvi.value = 0.25;           zvi.name = "1:4";  ZoomValueStrings.Add(zvi);
+  zvi.value = 1.00/3;         zvi.name = "1:3";  ZoomValueStrings.Add(zvi);
+  zvi.value = 0.50;           zvi.name = "1:2";  ZoomValueStrings.Add(zvi);
+  zvi.value = 1.00;           zvi.name = "1:1";  ZoomValueStrings.Add(zvi);
+  zvi.value = 2.00;           zvi.name = "2:1";  ZoomValueStrings.Add(zvi);
+  zvi.value = 3.00;           zvi.name = "3:1";  ZoomValueStrings.Add(zvi);
+  zvi.value = 4.00;           zvi.name = "4:1";  ZoomValueStrings.Add(zvi);
+  zvi.value = 5.00;           zvi.name = "5:1";  ZoomValueStrings.Add(zvi);
+  zvi.value = 6.00;           zvi.name = "6:1";  ZoomValueStrings.Add(zvi);
+  zvi.value = 7.00;           zvi.name = "7:1";  ZoomValueStrings.Add(zvi);
+  zvi.value = 8.00;           zvi.name = "8:1";  ZoomValueStrings.Add(zvi);
+  zvi.value = 9.00;           zvi.name = "9:1";  ZoomValueStrings.Add(zvi);
+  zvi.value = 10.00;          zvi.name = "10:1"; ZoomValueStrings.Add(zvi);
+  zvi.value = 15.00;          zvi.name = "15:1"; ZoomValueStrings.Add(zvi);
 }
 
 public string GetStringOfZoom(double currentvalue) 
@@ -215,7 +215,7 @@ public void FillListOfFolders()
     for(int i= 0; i<this.Folders.Count; i++)
     {
       FolderNode f = (FolderNode)this.Folders[i];
-      checkedListBox1.Items.Add((FolderNode)this.Folders[i], f.isChecked);
+      checkedListBox1.Items.Add(f, f.isChecked);
     }
     this.ShowNumberOfSelectedOriginals();
     this.CheckPrevNext();
@@ -766,7 +766,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
       Image localImage6 = GetImageFromFileName2(tempQE.FullName, ext);
       // clone is the same object as localImage6, so the Dispose at the end releases the decoded
       // source.
-      clone=(Image)localImage6;
+      clone=localImage6;
       if(localImage6 == null) return(false);
       // Images whose shorter side is below intMinSize are rejected before anything is cached.
       if(Math.Min(localImage6.Width,localImage6.Height) < intMinSize) { localImage6.Dispose(); return false; }
@@ -824,7 +824,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
         }
         UseRect=new RectangleF(X_Pos_Left, Y_Pos_Top, (X_Pos_Right- X_Pos_Left), (Y_Pos_Bottom - Y_Pos_Top));        
         currentNewCashedBitmap = new Bitmap((int)UseRect.Width, (int)UseRect.Height);
-        Graphics g = Graphics.FromImage( (Image) currentNewCashedBitmap);
+        Graphics g = Graphics.FromImage(currentNewCashedBitmap);
         RectangleF localUseRect=new RectangleF(0,0,UseRect.Width, UseRect.Height);
         if(clone != null)
         {
@@ -887,7 +887,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
 //------------------------------------------------------------------------------
         UseRect=new RectangleF(X_Pos_Left, Y_Pos_Top, (X_Pos_Right- X_Pos_Left), (Y_Pos_Bottom - Y_Pos_Top));        
         currentNewCashedBitmap = new Bitmap((int)UseRect.Width, (int)UseRect.Height);
-        Graphics g2 = Graphics.FromImage( (Image) currentNewCashedBitmap);
+        Graphics g2 = Graphics.FromImage(currentNewCashedBitmap);
         localUseRect=new RectangleF(0,0,UseRect.Width, UseRect.Height);
         if(clone != null)
         {
@@ -934,7 +934,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
       
       UseRect=new RectangleF(X_Pos_Left, Y_Pos_Top, (X_Pos_Right- X_Pos_Left), (Y_Pos_Bottom - Y_Pos_Top));        
       currentNewCashedBitmap = new Bitmap((int)UseRect.Width, (int)UseRect.Height);
-      Graphics g = Graphics.FromImage( (Image) currentNewCashedBitmap);
+      Graphics g = Graphics.FromImage(currentNewCashedBitmap);
       RectangleF localUseRect=new RectangleF(0,0,UseRect.Width, UseRect.Height);
       if(clone != null)
       {
@@ -984,7 +984,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
            
       UseRect=new RectangleF(X_Pos_Left, Y_Pos_Top, (X_Pos_Right- X_Pos_Left), (Y_Pos_Bottom - Y_Pos_Top));        
       currentNewCashedBitmap = new Bitmap((int)UseRect.Width, (int)UseRect.Height);
-      Graphics g2 = Graphics.FromImage( (Image) currentNewCashedBitmap);
+      Graphics g2 = Graphics.FromImage(currentNewCashedBitmap);
       localUseRect=new RectangleF(0,0,UseRect.Width, UseRect.Height);
       if(clone != null)
       {

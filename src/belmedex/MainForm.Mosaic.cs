@@ -29,8 +29,8 @@ namespace belmedex
                 // AutoScrollPosition is zero or negative, so subtracting it turns the click into
                 // content coordinates. For example, a click at 10 with the view scrolled 300 px
                 // down gives y = 310.
-                int x = (int)(e.X - panel_preview.AutoScrollPosition.X);
-                int y = (int)(e.Y - panel_preview.AutoScrollPosition.Y);
+                int x = e.X - panel_preview.AutoScrollPosition.X;
+                int y = e.Y - panel_preview.AutoScrollPosition.Y;
 
                 switch (e.Button)
                 {
@@ -235,8 +235,8 @@ namespace belmedex
                 int cisize_w = (int)(cifullsize_w / p3delitel);
                 int cisize_h = (int)(cifullsize_h / p3delitel);
 
-                int x = (int)(e.X - panel3_goodImages.AutoScrollPosition.X);
-                int y = (int)(e.Y - panel3_goodImages.AutoScrollPosition.Y);
+                int x = e.X - panel3_goodImages.AutoScrollPosition.X;
+                int y = e.Y - panel3_goodImages.AutoScrollPosition.Y;
                 if (numberOfSelectedImage >= 0 && OutputImages[numberOfSelectedImage].selected == 1)
                 {
                     // Left and right buttons both pick an alternative, for a selected cell only.
@@ -477,7 +477,7 @@ namespace belmedex
 
                 // GetBitmapMaxQ may lower radiusCurrent when the full size cannot be allocated. In
                 // that case the user is shown both sizes and can cancel.
-                Bitmap bmtest = GetBitmapMaxQ((int)(widthBasePhotoMosaic), (int)(heightBasePhotoMosaic), ref radiusCurrent);
+                Bitmap bmtest = GetBitmapMaxQ(widthBasePhotoMosaic, heightBasePhotoMosaic, ref radiusCurrent);
 
                 bool saveConfirmed = true;
                 if (radiusCurrent != radius)

@@ -121,7 +121,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 		{
 			int value;
 			FClamp clamp = new FClamp();
-			value = (int)(m_HisRed[clamp.GetFClamp0255(nValue)]);
+			value = m_HisRed[clamp.GetFClamp0255(nValue)];
 			return value;
 		}
 		//---------------------------------------
@@ -129,7 +129,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 		{
 			int value;
 			FClamp clamp = new FClamp();
-			value = (int)(m_HisGreen[clamp.GetFClamp0255(nValue)]);
+			value = m_HisGreen[clamp.GetFClamp0255(nValue)];
 			return value;
 		}
 		//---------------------------------------
@@ -137,7 +137,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 		{
 			int value;
 			FClamp clamp = new FClamp();
-			value = (int)(m_HisBlue[clamp.GetFClamp0255(nValue)]);
+			value = m_HisBlue[clamp.GetFClamp0255(nValue)];
 			return value;
 		}
 		//---------------------------------------
