@@ -695,9 +695,7 @@ namespace belmedex
         {
             // MyPictures can return an empty string when the folder is not defined for the current
             // user.
-            string tempstried = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-
-            return tempstried;
+            return Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
         }
 
         #endregion
@@ -836,8 +834,7 @@ namespace belmedex
             }
             // The DateTime built above has Kind Unspecified, so ToLocalTime treats it as UTC and
             // adds the local offset. For UTC+3 with no daylight shift, 0 seconds becomes 03:00.
-            DateTime localDateTime = dateTime.ToLocalTime();
-            return localDateTime;
+            return dateTime.ToLocalTime();
         }
 
         public string GetStringFromDateTime(DateTime dateTime)
@@ -845,9 +842,8 @@ namespace belmedex
             // Produces the EXIF date form "YYYY:MM:DD HH:MM:SS", with colons in the date part. For
             // example, 2009-07-04 08:05:09 becomes "2009:07:04 08:05:09". Keep this form where
             // EXIF readers compare or parse it.
-            string strDate = string.Format("{0:D4}", dateTime.Year) + ":" + string.Format("{0:D2}", dateTime.Month) + ":" + string.Format("{0:D2}", dateTime.Day) + " " + string.Format("{0:D2}", dateTime.Hour) + ":" + string.Format("{0:D2}", dateTime.Minute) + ":" + string.Format("{0:D2}", dateTime.Second);
+            return string.Format("{0:D4}", dateTime.Year) + ":" + string.Format("{0:D2}", dateTime.Month) + ":" + string.Format("{0:D2}", dateTime.Day) + " " + string.Format("{0:D2}", dateTime.Hour) + ":" + string.Format("{0:D2}", dateTime.Minute) + ":" + string.Format("{0:D2}", dateTime.Second);
 
-            return strDate;
         }
 
         public string GetStrFromFlashValue(int value)

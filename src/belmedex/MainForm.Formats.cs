@@ -348,8 +348,8 @@ namespace belmedex {
 				doc.AppendChild(xeRoot);
 
 				MemoryStream ms = new MemoryStream();
-				XmlDocument xmldoc = this.Doc;
-				xmldoc.Save(ms);
+				this.Doc.Save(ms);
+
 				ms.Seek(0,SeekOrigin.Begin);
 				
 				// GetBuffer can return more bytes than were written, so the length of the stream

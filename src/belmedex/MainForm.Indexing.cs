@@ -60,7 +60,6 @@ private void InitZoomValueStrings()
 
 public string GetStringOfZoom(double currentvalue) 
 {
-  int indx = 0;
   double less = 999.00;
   int finded_indx = 0;
   for (int i = 0; i < ZoomValueStrings.Count; i++) 
@@ -75,8 +74,7 @@ public string GetStringOfZoom(double currentvalue)
       finded_indx = i;
     }
   }
-  indx = finded_indx;
-  return ((ZoomValueItem)ZoomValueStrings[indx]).name;
+  return ((ZoomValueItem)ZoomValueStrings[finded_indx]).name;
 }
 
 private void InitZoomValuesArray() 
@@ -97,7 +95,6 @@ private void InitZoomValuesArray()
 
 public int GetIndexOfCurrentValueFROMZoomValuesArray(double currentvalue) 
 {
-  int indx = 0;
   double less = 99.00;
   int finded_indx = 0;
   double value = 0;
@@ -112,8 +109,7 @@ public int GetIndexOfCurrentValueFROMZoomValuesArray(double currentvalue)
       finded_indx = i;
     }
   }
-  indx = finded_indx;
-  return indx;
+  return finded_indx;
 }
 
 public ENUM_ZOOM_MODES GetCurrentZoomType() 
@@ -193,7 +189,7 @@ The function is called if:
       fn.IdUpperFolders = IdUpperFolders;
       // fn goes by ref, and AddFolderWithImagesToDatabase reads fn.IdFolders right after this
       // call.
-      DbQueryResult dbqr = Instance.dm_local.AddNewGroupFolderNode(ref fn, IdUpperFolders);
+      Instance.dm_local.AddNewGroupFolderNode(ref fn, IdUpperFolders);
       
       AddFolderWithImagesToDatabase(fn, folder);
       FillListOfFolders();
@@ -440,8 +436,7 @@ public bool isThisMD5InOriginalsExistInDB(string strMD5)
   // at least 10 bytes. A missing or truncated thumbnail makes the file count as new, so it gets
   // processed again.
   bool boolIsThisMD5InOriginalsExistInDB = false;
-  int count = Instance.dm_local.ReadCountOfRows("Originals","MD5",DbType.String, strMD5);
-  if(count > 0) boolIsThisMD5InOriginalsExistInDB = true;
+  if(Instance.dm_local.ReadCountOfRows("Originals","MD5",DbType.String, strMD5) > 0) boolIsThisMD5InOriginalsExistInDB = true;
   
   //checking for cash is corrupt
   if(System.IO.File.Exists(GetFullNameOfCashedFile(strMD5, "_v")))
@@ -772,8 +767,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
       if(Math.Min(localImage6.Width,localImage6.Height) < intMinSize) { localImage6.Dispose(); return false; }
       if(bool_ShowPreviewThumbnail)
       {
-        Image localImage7 = GetResizedImage_EasyMethod(localImage6,pictureBox1.Width, pictureBox1.Height, ENUM_SPEED_MODES.BESTQUALITYANDSLOW);
-        SetPictureBoxText(pictureBox1, localImage7);
+        SetPictureBoxText(pictureBox1, GetResizedImage_EasyMethod(localImage6,pictureBox1.Width, pictureBox1.Height, ENUM_SPEED_MODES.BESTQUALITYANDSLOW));
       }
           
       
@@ -798,10 +792,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
       if(localWidthOrig2>=localHeightOrig2)         
       {
         //============ cellImageLongSide =========================
-        double dFirst  = ((double)localHeightOrig2);
-        double dSecond = ((double)localWidthOrig2);
-        
-        double dtemp = dFirst/dSecond;
+        double dtemp = (double)localHeightOrig2/localWidthOrig2;
         // Example with cellImageLongSide:cellImageShortSide = 4:3, so proportion = 0.75, and a 1000x500 image. dtemp is 0.5,
         // which is below 0.75, so the full height is kept and the width becomes 500*4/3 ≈ 667. X
         // runs from (int)(500-333.3)=166 to 833. The integer division of the width drops half a
@@ -911,10 +902,7 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
           
       }else{
 //========================= 2 ==============================
-       double dFirst  = ((double)localHeightOrig2);
-       double dSecond = ((double)localWidthOrig2);
-        
-      double dtemp = dFirst/dSecond;
+      double dtemp = (double)localHeightOrig2/localWidthOrig2;
       // Tall image example with cellImageLongSide:cellImageShortSide = 4:3 and a 500x1000 image. dtemp 2.0 is above 1.333, so the
       // full width is kept and the height becomes 500*4/3 ≈ 667. Y runs from 166 to 833.
       if(dtemp > proportionRev)
@@ -1013,7 +1001,6 @@ public void SavePik(Image img, string strMD5, string postfix)
     ImageCodecInfo imgNfo;
     System.Drawing.Imaging.Encoder enc = System.Drawing.Imaging.Encoder.Quality;
     EncoderParameters parms = new EncoderParameters(1);
-    EncoderParameter param;
 
 //===================================================================================
     string path = "";
@@ -1025,8 +1012,7 @@ public void SavePik(Image img, string strMD5, string postfix)
       {
         imgNfo = GetEncoder(System.Drawing.Imaging.ImageFormat.Jpeg);
         long quality = Instance.long_Save_CashQuality;
-        param=new EncoderParameter(enc, quality);
-        parms.Param[0]=param;
+        parms.Param[0]=new EncoderParameter(enc, quality);
         
   // The encoder saves a clone, so disposing or reusing img afterwards does not affect the save.
   Image bmpSource6 = (Image)img.Clone();
@@ -1054,8 +1040,7 @@ public ImageCodecInfo GetEncoder(System.Drawing.Imaging.ImageFormat format)
 {
   // Returns the first codec whose FormatID matches, or null. With null, the Save below throws and
   // the error is swallowed.
-  ImageCodecInfo[] codecs = ImageCodecInfo.GetImageDecoders();
-  foreach (ImageCodecInfo codec in codecs)
+  foreach (ImageCodecInfo codec in ImageCodecInfo.GetImageDecoders())
   {
     if (codec.FormatID == format.Guid)
     {
@@ -1067,9 +1052,8 @@ public ImageCodecInfo GetEncoder(System.Drawing.Imaging.ImageFormat format)
 
 public string GetFullNameOfCashedFile(string strMD5, string postfix) 
 {
-  string temp           = strMD5;
   // strMD5 must be at least two characters long, or Substring throws.
-  string st_temp_two    = temp.Substring(0,2);
+  string st_temp_two    = strMD5.Substring(0,2);
   string strDirToStoreCASH = GetCurrentMyPicturesFolder() + "\\index\\" + st_temp_two;
   try
   {
@@ -1080,9 +1064,8 @@ public string GetFullNameOfCashedFile(string strMD5, string postfix)
   // Cached thumbnails are sharded by the first two characters of the hash, e.g. "3f9c…" with "_h"
   // becomes index\3f\3f9c…_h.jp_ under the current pictures folder. Building the name also creates
   // the shard directory, so even a lookup leaves the directory behind.
-  string strDefaultCashName = GetCurrentMyPicturesFolder() + "\\index\\" + st_temp_two + "\\" + temp + postfix + ".jp_";
-  
-  return  strDefaultCashName;
+  return GetCurrentMyPicturesFolder() + "\\index\\" + st_temp_two + "\\" + strMD5 + postfix + ".jp_";
+
 }
 
 //====================================================================

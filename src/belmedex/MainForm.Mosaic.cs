@@ -530,10 +530,8 @@ namespace belmedex
                         case 1:
                             System.Drawing.Imaging.EncoderParameters epJPG = new System.Drawing.Imaging.EncoderParameters(1);
 
-                            System.Drawing.Imaging.Encoder myQualityEncoder = System.Drawing.Imaging.Encoder.Quality;
                             epJPG = new System.Drawing.Imaging.EncoderParameters(1);
-                            EncoderParameter myQualityEncoderParameter = new EncoderParameter(myQualityEncoder, (long)intOutputJPEGQuality);
-                            epJPG.Param[0] = myQualityEncoderParameter;
+                            epJPG.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)intOutputJPEGQuality);
                             bmtest.Save(stream, info, epJPG);
                             break;
 
@@ -849,9 +847,8 @@ namespace belmedex
             intMasterImageSizeInCells = (int)numericUpDown1.Value;
             if (MainImage != null)
             {
-                int imgSrc_w = MainImage.Width;
-                int imgSrc_h = MainImage.Height;
-                double origProportionsWidthToHeight = (double)imgSrc_w / (double)imgSrc_h;
+                double origProportionsWidthToHeight = (double)MainImage.Width / (double)MainImage.Height;
+
                 double sourcesizeH = System.Math.Sqrt((double)intMasterImageSizeInCells * 6 / origProportionsWidthToHeight);
                 double sourcesizeW = origProportionsWidthToHeight * sourcesizeH;
                 label8.Text = "size = " + ((int)sourcesizeW).ToString() + "  " + ((int)sourcesizeH).ToString();

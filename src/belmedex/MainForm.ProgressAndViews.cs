@@ -123,7 +123,6 @@ namespace belmedex
 				}
 			}
 			Rectangle r = new Rectangle(0, 0, x_2 - x_1, y_2 - y_1);
-			GraphicsUnit units = GraphicsUnit.Pixel;
 
 			// new Bitmap throws ArgumentException when x_2 - x_1 or y_2 - y_1 is zero or negative.
 			// That happens when content is fewer than three lines wide with black on both sides,
@@ -132,7 +131,8 @@ namespace belmedex
 
 			Graphics g = Graphics.FromImage(bmp2);
 			Rectangle cropArea = new Rectangle(x_1, y_1, x_2 - x_1, y_2 - y_1);
-			if (bmp != null) g.DrawImage(bmp, r, cropArea, units);
+			if (bmp != null) g.DrawImage(bmp, r, cropArea, GraphicsUnit.Pixel);
+
 			g.Dispose();
 
 			return bmp2;

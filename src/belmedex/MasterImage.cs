@@ -374,8 +374,7 @@ namespace belmedex
                     mybest[i].CurrentCellImage = ((CellImage)piks2x3[i]).ClonePik();
 				}
 
-                System.Collections.IComparer sorter = new MyComparer();
-                System.Array.Sort(mybest, sorter);
+                System.Array.Sort(mybest, new MyComparer());
 
 				// An id of -1 marks a free slot, so the duplicate test below ignores it.
 				for (int i = 0; i < intGoodImages100; i++)
@@ -430,8 +429,7 @@ namespace belmedex
 				}
 
 
-                System.Collections.IComparer sorter = new MyComparer();
-                System.Array.Sort(mybest, sorter);
+                System.Array.Sort(mybest, new MyComparer());
 
 				for (int i = 0; i < intGoodImages100; i++)
 				{

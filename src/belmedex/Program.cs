@@ -39,9 +39,8 @@ namespace belmedex
 public static bool PrevInstance()
 {
      Process curr = Process.GetCurrentProcess();
-      Process[] procs = Process.GetProcesses();
       // Matching is by process name only, and the current process is excluded by its Id.
-      foreach (Process p in procs)
+      foreach (Process p in Process.GetProcesses())
       {
           if (
              (curr.ProcessName == p.ProcessName)
@@ -55,8 +54,7 @@ public static bool PrevInstance()
 public static int PrevInstanceId()
 {
     Process curr = Process.GetCurrentProcess();
-      Process[] procs = Process.GetProcesses();
-      foreach (Process p in procs)
+      foreach (Process p in Process.GetProcesses())
       {
           if (
              (curr.ProcessName == p.ProcessName)

@@ -47,8 +47,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 		/// </summary>
 		byte GetGrayscale(int R, int B, int G)
 		{
-			byte value = (byte)((30.0f*R + 59.0f*G + 11.0f*B) / 100.0f);
-			return value;
+			return (byte)((30.0f*R + 59.0f*G + 11.0f*B) / 100.0f);
 		}
 		/// <summary>
 		/// Must run before ProcessAutoLevelsFilter because it sets m_nInputLow and m_nInputHigh for
@@ -119,26 +118,21 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 		//---------------------------------------
 		int GetValueCount_R(int nValue)
 		{
-			int value;
 			FClamp clamp = new FClamp();
-			value = m_HisRed[clamp.GetFClamp0255(nValue)];
-			return value;
+			return m_HisRed[clamp.GetFClamp0255(nValue)];
 		}
 		//---------------------------------------
 		int GetValueCount_G(int nValue)
 		{
-			int value;
 			FClamp clamp = new FClamp();
-			value = m_HisGreen[clamp.GetFClamp0255(nValue)];
-			return value;
+			return m_HisGreen[clamp.GetFClamp0255(nValue)];
 		}
 		//---------------------------------------
 		int GetValueCount_B(int nValue)
 		{
-			int value;
 			FClamp clamp = new FClamp();
-			value = m_HisBlue[clamp.GetFClamp0255(nValue)];
-			return value;
+			return m_HisBlue[clamp.GetFClamp0255(nValue)];
+
 		}
 		//---------------------------------------
 		public void AutoColorLevelChannel_R(int nIndex)
