@@ -144,7 +144,7 @@ namespace belmedex
             int w = 100;
             int h = 100;
 
-            int widthh, heightt, sumR1, sumG1, sumB1, sumR2, sumG2, sumB2, sumR3, sumG3, sumB3;
+            int imageWidth, imageHeight, sumR1, sumG1, sumB1, sumR2, sumG2, sumB2, sumR3, sumG3, sumB3;
             int sumR4, sumG4, sumB4, sumR5, sumG5, sumB5, sumR6, sumG6, sumB6;
             int avgR1, avgG1, avgB1, avgR2, avgG2, avgB2, avgR3, avgG3, avgB3, avgR4, avgG4, avgB4, avgR5, avgG5, avgB5, avgR6, avgG6, avgB6;
             w = 100; h = 100;
@@ -180,14 +180,14 @@ namespace belmedex
             sumR5 = 0; sumG5 = 0; sumB5 = 0;
             sumR6 = 0; sumG6 = 0; sumB6 = 0;
 
-            widthh = data.Width;
-            heightt = data.Height;
+            imageWidth = data.Width;
+            imageHeight = data.Height;
 
             int aa, bb;
 
             // A square image takes the else branch and is treated as Vertical, matching the
             // orientation set at the end.
-            if (widthh > heightt)
+            if (imageWidth > imageHeight)
             {
                 // Top row, left box: x 0..99, y 0..99.
                 for (aa = 0; aa < w; aa++)
@@ -577,7 +577,7 @@ namespace belmedex
             
             // Orientation is taken from the same comparison that chose the sampling layout, so the
             // region numbering and OrientationOrig always agree.
-            if (widthh > heightt)
+            if (imageWidth > imageHeight)
             {
                 OrientationOrig = ENUM_ORIENTATION.Horizontal;
                 OrientationCurrent = ENUM_ORIENTATION.Horizontal;

@@ -758,16 +758,16 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
       dir = Path.GetDirectoryName(tempQE.FullName)?? ""; 
       
       Image clone=null;
-      Image localImage6 = GetImageFromFileName2(tempQE.FullName, ext);
-      // clone is the same object as localImage6, so the Dispose at the end releases the decoded
+      Image decodedImage = GetImageFromFileName2(tempQE.FullName, ext);
+      // clone is the same object as decodedImage, so the Dispose at the end releases the decoded
       // source.
-      clone=localImage6;
-      if(localImage6 == null) return(false);
+      clone=decodedImage;
+      if(decodedImage == null) return(false);
       // Images whose shorter side is below intMinSize are rejected before anything is cached.
-      if(Math.Min(localImage6.Width,localImage6.Height) < intMinSize) { localImage6.Dispose(); return false; }
+      if(Math.Min(decodedImage.Width,decodedImage.Height) < intMinSize) { decodedImage.Dispose(); return false; }
       if(bool_ShowPreviewThumbnail)
       {
-        SetPictureBoxText(pictureBox1, GetResizedImage_EasyMethod(localImage6,pictureBox1.Width, pictureBox1.Height, ENUM_SPEED_MODES.BESTQUALITYANDSLOW));
+        SetPictureBoxText(pictureBox1, GetResizedImage_EasyMethod(decodedImage,pictureBox1.Width, pictureBox1.Height, ENUM_SPEED_MODES.BESTQUALITYANDSLOW));
       }
           
       
@@ -783,8 +783,8 @@ public void AddClonesToDbCARCI(QueueElement tempQE, string strCurMD5)
       double proportionRev = ((double)cellImageLongSide/cellImageShortSide);
       Bitmap currentNewCashedBitmap;
 //======================================
-      int localWidthOrig2  = localImage6.Width;
-      int localHeightOrig2 = localImage6.Height;
+      int localWidthOrig2  = decodedImage.Width;
+      int localHeightOrig2 = decodedImage.Height;
       
       // Two centred crops are taken from each source. One has the landscape ratio cellImageLongSide:cellImageShortSide and is
       // saved as "_h", the other has the portrait ratio cellImageShortSide:cellImageLongSide and is saved as "_v". Wide or square
@@ -1015,7 +1015,7 @@ public void SavePik(Image img, string strMD5, string postfix)
         parms.Param[0]=new EncoderParameter(enc, quality);
         
   // The encoder saves a clone, so disposing or reusing img afterwards does not affect the save.
-  Image bmpSource6 = (Image)img.Clone();
+  Image imageCopy = (Image)img.Clone();
   
   try
   {
@@ -1024,12 +1024,12 @@ public void SavePik(Image img, string strMD5, string postfix)
     // the file exists and how long it is.
     using (FileStream fs = File.Create(path+"_temp"))
     {
-      bmpSource6.Save(fs, imgNfo, parms);
+      imageCopy.Save(fs, imgNfo, parms);
     }
     File.Move(path+"_temp", path);
   }
   catch{}
-  bmpSource6.Dispose();
+  imageCopy.Dispose();
       }
 }catch{}
     }  

@@ -477,7 +477,7 @@ namespace belmedex
 
                 // GetBitmapMaxQ may lower radiusCurrent when the full size cannot be allocated. In
                 // that case the user is shown both sizes and can cancel.
-                Bitmap bmtest = GetBitmapMaxQ(widthBasePhotoMosaic, heightBasePhotoMosaic, ref radiusCurrent);
+                Bitmap mosaicBitmap = GetBitmapMaxQ(widthBasePhotoMosaic, heightBasePhotoMosaic, ref radiusCurrent);
 
                 bool saveConfirmed = true;
                 if (radiusCurrent != radius)
@@ -500,7 +500,7 @@ namespace belmedex
 
 
 
-                    Graphics g = Graphics.FromImage(bmtest);
+                    Graphics g = Graphics.FromImage(mosaicBitmap);
 
                     // Tiles come out of GetAdaptationHbitmapOfImage_EM already at the final size.
                     // Nearest-neighbour drawing with high-speed compositing therefore only copies
@@ -532,19 +532,19 @@ namespace belmedex
 
                             epJPG = new System.Drawing.Imaging.EncoderParameters(1);
                             epJPG.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)intOutputJPEGQuality);
-                            bmtest.Save(stream, info, epJPG);
+                            mosaicBitmap.Save(stream, info, epJPG);
                             break;
 
                         case 2:
-                            bmtest.Save(stream, ImageFormat.Bmp);
+                            mosaicBitmap.Save(stream, ImageFormat.Bmp);
                             break;
 
                         case 3:
-                            bmtest.Save(stream, ImageFormat.Tiff);
+                            mosaicBitmap.Save(stream, ImageFormat.Tiff);
                             break;
 
                         case 4:
-                            bmtest.Save(stream, ImageFormat.Png);
+                            mosaicBitmap.Save(stream, ImageFormat.Png);
                             break;
                     }
 
@@ -553,7 +553,7 @@ namespace belmedex
                     g.Dispose();
                     MessageBox.Show(GS("str_PhotoMosaicSavedToFileOk") + " " + saveFileDialog1.FileName + "", GS("str_PhotoMosaicSavedOk") ?? "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                bmtest.Dispose();
+                mosaicBitmap.Dispose();
             }
             // Cleared on every path, including an empty file name or a cancel, so a later save can
             // start.

@@ -224,11 +224,11 @@ namespace belmedex
 			// Rows stop at height-3 so that a 2x3 tile anchored here still has rows j+1 and j+2.
 			for (int j = 0 ; j < height - 2; j++)
 			{
-				int nodo = 0; // при каждом просмотре линии происходит обновление переменной для остановки
+				int rowFilled = 0; // при каждом просмотре линии происходит обновление переменной для остановки
 
 				// Each pass places exactly one tile, the best-scoring one over every free position
 				// in this row and both shapes, then rechecks the row.
-				while (nodo == 0)
+				while (rowFilled == 0)
 				{
 
 					// Start value for the minimum; a candidate scoring 9999999 or more is never
@@ -333,14 +333,14 @@ namespace belmedex
 					cur_y=0;
 					dec_current=0;
 
-					nodo = 1;
+					rowFilled = 1;
 					// The row counts as done once columns 2 to width-3 are busy. Columns 0, 1,
 					// width-2 and width-1 are not checked, so they can stay free.
 					for (int i = 2; i < width - 2; i++)
 					{
 						if (masterImagePixels[i, j].busy == 0)
 						{
-							nodo = 0;
+							rowFilled = 0;
 						}
 					}
 

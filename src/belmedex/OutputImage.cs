@@ -62,8 +62,8 @@ namespace belmedex
 
             // Integer division gives the preview size. For example, 1000x600 with delitel 4 gives
             // 250x150. delitel must not be zero.
-            int b1 = bmp.Width / delitel;
-            int a1 = bmp.Height / delitel;
+            int previewWidth = bmp.Width / delitel;
+            int previewHeight = bmp.Height / delitel;
             // Disposes the previous preview before replacing it, so repeated calls do not keep old
             // bitmaps alive.
             if (dataForZoomView != null)
@@ -71,11 +71,11 @@ namespace belmedex
 
             // Used when the image is smaller than delitel. For example, delitel 4 gives 50. A
             // delitel over 200 still gives zero, which Bitmap rejects.
-            if (b1 <= 0)
-                b1 = 200 / delitel;
-            if (a1 <= 0)
-                a1 = 200 / delitel;
-            dataForZoomView = new Bitmap(b1, a1);
+            if (previewWidth <= 0)
+                previewWidth = 200 / delitel;
+            if (previewHeight <= 0)
+                previewHeight = 200 / delitel;
+            dataForZoomView = new Bitmap(previewWidth, previewHeight);
 
             Graphics g2 = Graphics.FromImage(dataForZoomView);
             // High-quality settings keep the downscaled preview smooth when zooming.
@@ -84,7 +84,7 @@ namespace belmedex
             g2.PixelOffsetMode = PixelOffsetMode.HighQuality;
             g2.CompositingQuality = CompositingQuality.HighQuality;
             //Рисуем
-            g2.DrawImage(bmp, 0, 0, b1, a1);
+            g2.DrawImage(bmp, 0, 0, previewWidth, previewHeight);
             g2.Dispose();
 
         }

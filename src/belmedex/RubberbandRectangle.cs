@@ -165,13 +165,13 @@ namespace belmedex
 		dwPoint = (IntPtr) 0;
 
 
-		double x=1.6180339;
+		double goldenRatio=1.6180339;
 		int btx,bty;
 
 		// Width divided by the golden ratio. Example: width 1000 gives btx 618, so lines sit at
 		// X+618 and X+382.
-		btx=(int)(selrect.Width/x);
-		bty=(int)(selrect.Height/x);
+		btx=(int)(selrect.Width/goldenRatio);
+		bty=(int)(selrect.Height/goldenRatio);
 
 		int lxt,rxt;
 		lxt=selrect.X+btx;
