@@ -252,7 +252,7 @@ namespace belmedex
 								if (dec_current < cur_minimum)
 								{
 									cur_index_of_pik_min = n;
-									cur_type = 2;
+									cur_type = (int)PikaImageTypes.Portrait;
 									cur_x = i;
 									cur_y = j;
 									cur_minimum = dec_current;
@@ -277,7 +277,7 @@ namespace belmedex
 								if (dec_current < cur_minimum)
 								{
 									cur_index_of_pik_min = n;
-									cur_type = 3;
+									cur_type = (int)PikaImageTypes.Album;
 									cur_x = i;
 									cur_y = j;
 									cur_minimum = dec_current;
@@ -287,7 +287,7 @@ namespace belmedex
 					}
 
 
-					if (cur_type == 2)
+					if (cur_type == (int)PikaImageTypes.Portrait)
 					{
 						numberOfOutputImages2x3++;
 						// Only the anchor (top-left) cell holds the picture and its shape; the
@@ -304,11 +304,11 @@ namespace belmedex
 						masterImagePixels[cur_x, cur_y + 2].busy = 1;
 						masterImagePixels[cur_x + 1, cur_y + 2].busy = 1;
 
-						masterImagePixels[cur_x, cur_y].numberOfMassive = 2;
+						masterImagePixels[cur_x, cur_y].numberOfMassive = (int)PikaImageTypes.Portrait;
 						masterImagePixels[cur_x, cur_y].CurrentCellImage = (CellImage)piks2x3[cur_index_of_pik_min];
 					}
 
-					if (cur_type == 3)
+					if (cur_type == (int)PikaImageTypes.Album)
 					{
 						numberOfOutputImages3x2++;
 						masterImagePixels[cur_x, cur_y].intCurrentIdOfMain = ((CellImage)piks3x2[cur_index_of_pik_min]).id;
@@ -322,7 +322,7 @@ namespace belmedex
 						masterImagePixels[cur_x + 2, cur_y].busy = 1;
 						masterImagePixels[cur_x + 2, cur_y + 1].busy = 1;
 
-						masterImagePixels[cur_x, cur_y].numberOfMassive = 3;
+						masterImagePixels[cur_x, cur_y].numberOfMassive = (int)PikaImageTypes.Album;
 						masterImagePixels[cur_x, cur_y].CurrentCellImage = (CellImage)piks3x2[cur_index_of_pik_min];
 					}
 
@@ -622,7 +622,7 @@ namespace belmedex
                     {
                         // A numberOfMassive of 3 means the 3x2 shape; any other value is treated
                         // as 2x3.
-                        if (masterImagePixels[i, j].numberOfMassive == 3) 
+                        if (masterImagePixels[i, j].numberOfMassive == (int)PikaImageTypes.Album) 
                         { 
 							int fullmiddleR = 0;
 							int fullmiddleG = 0;
@@ -710,7 +710,7 @@ namespace belmedex
                 {
                     if (masterImagePixels[i, j].intCurrentIdOfMain != 0)
                     {
-                        if (masterImagePixels[i, j].numberOfMassive == 3)
+                        if (masterImagePixels[i, j].numberOfMassive == (int)PikaImageTypes.Album)
                         {
                             int fullmiddleR = masterImagePixels[i, j].fullmiddleR;
                             int fullmiddleG = masterImagePixels[i, j].fullmiddleG;
@@ -870,7 +870,7 @@ namespace belmedex
 						oi[numerator].raznost = masterImagePixels[x, y].raznost;
 						oi[numerator].selected = masterImagePixels[x, y].selected;
                         									
-						if (masterImagePixels[x, y].numberOfMassive == 3)
+						if (masterImagePixels[x, y].numberOfMassive == (int)PikaImageTypes.Album)
 						{
 							masterImagePixels[x + 0, y + 0].numberOfOi = numerator;
 							masterImagePixels[x + 1, y + 0].numberOfOi = numerator;
