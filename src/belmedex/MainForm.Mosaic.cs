@@ -529,8 +529,6 @@ namespace belmedex
                     {
                         case 1:
                             System.Drawing.Imaging.EncoderParameters epJPG = new System.Drawing.Imaging.EncoderParameters(1);
-
-                            epJPG = new System.Drawing.Imaging.EncoderParameters(1);
                             epJPG.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)intOutputJPEGQuality);
                             mosaicBitmap.Save(stream, info, epJPG);
                             break;
